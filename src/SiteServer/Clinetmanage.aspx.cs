@@ -1,0 +1,13 @@
+using System;
+using EvreTix.Model;
+using EvreTix.BLL;
+
+public partial class manage_SiteServer_Clinetmanage : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        EvreTix.Common.function.AccessRulo();
+        B_Admin badmin = new B_Admin();
+        badmin.CheckIsLogin();
+    }
+}

@@ -1,0 +1,188 @@
+using System;
+using System.Data;
+using System.Web.UI.WebControls;
+using EvreTix.BLL;
+using EvreTix.Common;
+using EvreTix.SiteServer;
+using EvreTix.Model;
+
+public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
+{
+    SiteContent scon = new SiteContent();
+    SiteNode sn = new SiteNode();
+    B_Node bll = new B_Node();
+    B_UnionInfo bui = new B_UnionInfo();
+    SiteModel sm = new SiteModel();
+    B_Model bm = new B_Model();
+    SiteProgram sp = new SiteProgram();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        function.AccessRulo();
+        B_Admin badmin = new B_Admin();
+        badmin.CheckIsLogin();
+        int CurrentPage = 1;
+        if (Request.QueryString["CurrentPage"] != null)
+        {
+            CurrentPage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
+        }
+
+        string txt = "";
+        if (Page.IsPostBack == false)
+        {
+            String nodeId = string.IsNullOrEmpty(Request.QueryString["Fid"]) ? "0" : Request.QueryString["Fid"].ToString();
+            if (nodeId!="0")
+            {
+                string type = string.IsNullOrEmpty(Request.QueryString["type"]) ? "0" : Request.QueryString["type"].ToString();
+                switch (type)
+                {
+                    case "3":
+                        break;
+                    case "4":
+                        break;
+                    case "1":
+                        LabelTxt.Text = "信息标题";
+                        txt = scon.AccessPleaseContent(0, DataConverter.CLng(nodeId), CurrentPage);
+                        break;
+                    case "2":
+                        LabelTxt.Text = "节点名称";
+                        txt = sn.AccessPleaseNode(0, DataConverter.CLng(nodeId), CurrentPage);
+                        break;
+                }
+                HiddenNodeID.Value = nodeId;
+                HiddenType.Value = type;
+
+                dataT(txt);
+            }
+
+        }
+    }
+
+    /// <summary>
+    /// 数据填充
+    /// </summary>
+    /// <param name="str"></param>
+    public void dataT(string str)
+    {
+        int start = str.IndexOf("<xml>");
+        str = str.Substring(start, str.LastIndexOf("</xml>") + 6 - start);
+        Response.Write(str);
+
+
+        DataTable dt = new DataTable();
+
+        dt.Columns.Add(new DataColumn("MainID", typeof(string)));
+        dt.Columns.Add(new DataColumn("Name", typeof(string)));
+
+        System.Xml.XmlDocument bSet = new System.Xml.XmlDocument();
+        bSet.LoadXml(str);
+        System.Xml.XmlNode root = bSet.SelectSingleNode("//xml");
+
+        if (root.HasChildNodes)
+        {
+            int rowcount = 0;
+            int pagecount = 0;
+            int pagesize = 0;
+
+            foreach (System.Xml.XmlNode node in root)
+            {
+                switch (node.Name)
+                {
+                    case "Title":
+                        DataRow dr = dt.NewRow();
+                        System.Xml.XmlElement xnl = (System.Xml.XmlElement)node;
+                        dr["MainID"] = xnl.GetAttribute("GID");
+                        dr["Name"] = node.InnerText;
+                        dt.Rows.Add(dr);
+                        break;
+                    case "rowcount":
+                        rowcount = DataConverter.CLng(node.InnerText);
+                        break;
+                    case "pagecount":
+                        pagecount = DataConverter.CLng(node.InnerText);
+                        break;
+                    case "pageszie":
+                        pagesize = DataConverter.CLng(node.InnerText);
+                        break;
+                    default:
+                        break;
+                }
+            }
+            Bind(dt, rowcount, pagecount, pagesize);
+        }
+    }
+
+    private void Bind(DataTable dd, int rowcount, int pagecount, int pagesize)
+    {
+        gvCard.DataSource = dd;
+        gvCard.DataBind();
+        Allnum.Text = rowcount.ToString();
+        int PageCount = pagecount;
+
+        int Previouspage = pagesize - 1;
+        int nextPageNum = pagesize + 1;
+
+        if (PageCount <= pagesize)
+        {
+            nextPageNum = PageCount;
+            Downpage.Enabled = false;
+        }
+        else
+        {
+            Downpage.Enabled = true;
+        }
+        if (Previouspage <= 0)
+        {
+            Previouspage = 1;
+            Nextpage.Enabled = false;
+        }
+        else
+        {
+            Nextpage.Enabled = true;
+        }
+        //首页 
+        string fidParam = System.Web.HttpUtility.UrlEncode(HiddenNodeID.Value);
+        string typeParam = System.Web.HttpUtility.UrlEncode(HiddenType.Value);
+        Toppage.Text = "<a href=?Currentpage=1" + "&Fid=" + fidParam + "&type=" + typeParam + ">首页</a>";
+        //上页 
+        Nextpage.Text = "<a href=?Currentpage=" + Previouspage + "&Fid=" + fidParam + "&type=" + typeParam + ">上一页</a>"; ;
+        //下页 
+        Downpage.Text = "<a href=?Currentpage=" + nextPageNum + "&Fid=" + fidParam + "&type=" + typeParam + ">下一页</a>"; ;
+        //尾页 
+        Endpage.Text = "<a href=?Currentpage=" + PageCount + "&Fid=" + fidParam + "&type=" + typeParam + ">尾页</a>"; ;
+        Nowpage.Text = pagesize.ToString();
+        PageSize.Text = pagecount.ToString();
+        pagess.Text = "15";
+        if (!Page.IsPostBack)
+        {
+            for (int i = 1; i <= pagecount; i++)
+            {
+                DropDownList1.Items.Add(i.ToString());
+            }
+        }
+    }
+    protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        Response.Redirect("SiteGet.aspx?Currentpage=" + DropDownList1.SelectedValue.ToString() + "&nodeid=" + HiddenNodeID.Value);
+    }
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        string ck = Request.Form["Item"];
+
+        if (!string.IsNullOrEmpty(ck))
+        {
+            sp.AccessProgramIDS(ck, HiddenNodeID.Value, 1, 2);
+        }
+    }
+
+    protected void Button2_Click(object sender, EventArgs e)
+    {
+    }
+    protected void gvCard_ItemCommand1(object source, RepeaterCommandEventArgs e)
+    {
+        if (e.CommandName == "ution")
+        {
+            string ck = e.CommandArgument.ToString();
+            sp.AccessProgramIDS(ck, HiddenNodeID.Value, 1, 2);
+        }
+    }
+}
