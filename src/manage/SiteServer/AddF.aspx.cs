@@ -9,6 +9,7 @@ using EvreTix.Components;
 using EvreTix.Model;
 using EvreTix.SiteServer;
 
+namespace ASP {
 public partial class manage_SiteServer_AddF : System.Web.UI.Page
 {
     B_Program bp = new B_Program();
@@ -312,4 +313,5 @@ public partial class manage_SiteServer_AddF : System.Web.UI.Page
             txtTime.Visible = false;
         }
     }
+}
 }

@@ -5,6 +5,7 @@ using EvreTix.BLL;
 using EvreTix.Common;
 using EvreTix.Model;
 
+namespace ASP {
 public partial class manage_SiteServer_AddSiteinfo : System.Web.UI.Page
 {
     B_SiteChild bsc = new B_SiteChild();
@@ -148,4 +149,5 @@ public partial class manage_SiteServer_AddSiteinfo : System.Web.UI.Page
         }
         EncryptKey.Text = strrs;
     }
+}
 }

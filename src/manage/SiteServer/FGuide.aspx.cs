@@ -4,6 +4,7 @@ using EvreTix.Common;
 using EvreTix.Components;
 using EvreTix.SiteServer;
 
+namespace ASP {
 public partial class manage_SiteServer_FGuide : System.Web.UI.Page
 {
     B_Program bp = new B_Program();
@@ -22,7 +23,7 @@ public partial class manage_SiteServer_FGuide : System.Web.UI.Page
         badmin.CheckIsLogin();
         string rsstr="false";
         SiteHelper helper = new SiteHelper();
-        string SID = "2";
+        string SID = su.GetID(SiteConfig.SiteOption.SiteLicense);
         rsstr = helper.Sendinfo(SiteConfig.SiteOption.ServerApiUrl + "?InfoClass=9&Method=Getinfo&SID=" + SID, "<sss></sss>");
         if (rsstr == "True")
         {
@@ -33,4 +34,5 @@ public partial class manage_SiteServer_FGuide : System.Web.UI.Page
             function.JsAlert("导入完成");
         }         
     }
+}
 }

@@ -11,6 +11,17 @@ using EvreTix.Model;
 
 public partial class manage_SiteServer_GetFContent : System.Web.UI.Page
 {
+    protected Repeater gvCard;
+    protected Label Allnum;
+    protected Label Toppage;
+    protected Label Nextpage;
+    protected Label Downpage;
+    protected Label Endpage;
+    protected Label Nowpage;
+    protected Label PageSize;
+    protected Label pagess;
+    protected DropDownList DropDownList1;
+
     EvreTix.BLL.B_UnionInfo bu = new B_UnionInfo();
     protected void Page_Load(object sender, EventArgs e)
     {

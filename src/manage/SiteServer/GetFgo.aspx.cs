@@ -6,6 +6,7 @@ using EvreTix.BLL;
 using EvreTix.Common;
 using EvreTix.SiteServer;
 
+namespace ASP {
 public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
 {
     B_SiteInfoXMl bsx = new B_SiteInfoXMl();
@@ -158,4 +159,5 @@ public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
         }
 
     }
+}
 }

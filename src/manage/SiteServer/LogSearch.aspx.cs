@@ -3,6 +3,7 @@ using System.Web.UI.WebControls;
 using EvreTix.BLL;
 using EvreTix.SiteServer;
 
+namespace ASP {
 public partial class manage_SiteServer_LogSearch : System.Web.UI.Page
 {
 
@@ -13,4 +14,5 @@ public partial class manage_SiteServer_LogSearch : System.Web.UI.Page
         badmin.CheckIsLogin();
     }
     
+}
 }

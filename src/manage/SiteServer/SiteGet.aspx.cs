@@ -15,6 +15,28 @@ using EvreTix.Model;
 
 public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
 {
+    protected TreeView tvNav;
+    protected PlaceHolder cco;
+    protected LinkButton LinkNode;
+    protected DropDownList DropDownList2;
+    protected HiddenField HiddenNodeOK;
+    protected HiddenField HiddenModelOk;
+    protected HiddenField HiddenIsMain;
+    protected HiddenField HiddenNodeID;
+    protected HiddenField HiddenNewModel;
+    protected HiddenField HiddenM;
+    protected HiddenField HiddenC;
+    protected Repeater gvCard;
+    protected Label Allnum;
+    protected Label Toppage;
+    protected Label Nextpage;
+    protected Label Downpage;
+    protected Label Endpage;
+    protected Label Nowpage;
+    protected Label PageSize;
+    protected Label pagess;
+    protected DropDownList DropDownList1;
+
     SiteNode sn=new SiteNode();
     B_Node bll = new B_Node();
     EvreTix.BLL.B_UnionInfo bui = new EvreTix.BLL.B_UnionInfo();
@@ -452,7 +474,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         if (isx == 0)
         {
             str = sn.ALLNodeInfo(DataConverter.CLng(Session["SID"].ToString()),DataConverter.CLng( HiddenNodeID.Value));
-            if (sn.InsertNode(str.Substring(str.IndexOf("<Node>"), str.LastIndexOf("</Node>") + 3),DataConverter.CLng( Session["SID"].ToString())))
+            if (sn.InsertNode(str.Substring(str.IndexOf("<Node>"), str.LastIndexOf("</Node>") + 7),DataConverter.CLng( Session["SID"].ToString())))
             {
                 HiddenNodeID.Value = "OK"; 
             }

@@ -195,7 +195,7 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
         if (e.CommandName == "ution")
         {
             string ss = e.CommandArgument.ToString();
-            sp.AccessProgramIDS("0", ss, 0, 2);
+            sp.AccessProgramIDS("0", ss, 0, DataConverter.CLng(sus.GetID(EvreTix.Components.SiteConfig.SiteOption.SiteLicense)));
         }
     }
 }

@@ -4,6 +4,9 @@ using EvreTix.BLL;
 
 public partial class manage_SiteServer_APIConfig : System.Web.UI.Page
 {
+    protected System.Web.UI.WebControls.Label Label1;
+    protected System.Web.UI.WebControls.Label Label2;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         EvreTix.Common.function.AccessRulo();

@@ -5,6 +5,8 @@ using EvreTix.SiteServer;
 
 public partial class manage_SiteServer_SiteNodeTree : System.Web.UI.Page
 {
+    protected System.Web.UI.WebControls.TreeView tvNav;
+
     SiteNode sn = new SiteNode();
     B_Node bll = new B_Node();
     protected void Page_Load(object sender, EventArgs e)
@@ -13,6 +15,7 @@ public partial class manage_SiteServer_SiteNodeTree : System.Web.UI.Page
         B_Admin badmin = new B_Admin();
         badmin.CheckIsLogin();
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
+        sb.Append(sn.AccessNode(DataConverter.CLng(Request.QueryString["SID"])));
         System.Xml.XmlDocument xs = new System.Xml.XmlDocument();
         xs.LoadXml(sb.ToString());
         System.Web.UI.WebControls.TreeNode tn = new System.Web.UI.WebControls.TreeNode();

@@ -11,6 +11,9 @@ using EvreTix.Model;
 using EvreTix.Components;
 
 public partial class manage_SiteServer_GetSite : System.Web.UI.Page {
+    protected HtmlTableRow Encrypt;
+    protected HtmlTableRow Tr1;
+
     protected string SiteNum="";
     protected string SiteName= "";
     protected string SiteIP = "";

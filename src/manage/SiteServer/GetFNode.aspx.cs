@@ -15,6 +15,18 @@ using EvreTix.BLL;
 using EvreTix.SiteServer;
 
 public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
+    protected HiddenField HiddenXID;
+    protected Repeater gvCard;
+    protected Label Allnum;
+    protected Label Toppage;
+    protected Label Nextpage;
+    protected Label Downpage;
+    protected Label Endpage;
+    protected Label Nowpage;
+    protected Label PageSize;
+    protected Label pagess;
+    protected DropDownList DropDownList1;
+
     SiteNode sn = new SiteNode();
     B_SiteInfoXMl bsx = new B_SiteInfoXMl();
     B_Node bn = new B_Node();
@@ -224,6 +236,9 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                         mui.MainID = dd[i].ModelInfo[a].ModelID;
                                         mui.ChildID = maxmodelid;
                                         mui.addtime = DateTime.Now;
+                                        mui.ISTYPE = 3;
+                                        mui.SID = msx.SID;
+                                        bu.GetInsert(mui);
                                     }
                                     if (dd[i].ModelInfo[a].ModelField.Count > 0)
                                     {
@@ -231,6 +246,7 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                         {
                                             M_ModelField zedsd = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
                                             dd[i].ModelInfo[a].ModelField[s].ModelID = bm.GetMaxModelID();
+                                            zedsd = dd[i].ModelInfo[a].ModelField[s];
                                             if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                             {
                                                 bf.Update(zedsd);
@@ -348,6 +364,9 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                         mui.MainID = dd[i].ModelInfo[a].ModelID;
                                         mui.ChildID = maxmodelid;
                                         mui.addtime = DateTime.Now;
+                                        mui.ISTYPE = 3;
+                                        mui.SID = msx.SID;
+                                        bu.GetInsert(mui);
                                     }
                                     if (dd[i].ModelInfo[a].ModelField.Count > 0)
                                     {
@@ -355,6 +374,7 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                         {
                                             M_ModelField zedsd = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
                                             dd[i].ModelInfo[a].ModelField[s].ModelID = bm.GetMaxModelID();
+                                            zedsd = dd[i].ModelInfo[a].ModelField[s];
                                             if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                             {
                                                 bf.Update(zedsd);
@@ -385,6 +405,8 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                     mui.MainID = dd[i].NodeID;
                     mui.ChildID = nodeid;
                     mui.addtime = DateTime.Now;
+                    mui.ISTYPE = 1;
+                    mui.SID = msx.SID;
                     bu.GetInsert(mui);
                 }
             }

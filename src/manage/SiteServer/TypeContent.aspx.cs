@@ -8,6 +8,20 @@ using EvreTix.Model;
 
 public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
 {
+    protected Label LabelTxt;
+    protected HiddenField HiddenNodeID;
+    protected HiddenField HiddenType;
+    protected Repeater gvCard;
+    protected Label Allnum;
+    protected Label Toppage;
+    protected Label Nextpage;
+    protected Label Downpage;
+    protected Label Endpage;
+    protected Label Nowpage;
+    protected Label PageSize;
+    protected Label pagess;
+    protected DropDownList DropDownList1;
+
     SiteContent scon = new SiteContent();
     SiteNode sn = new SiteNode();
     B_Node bll = new B_Node();
@@ -162,7 +176,7 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Response.Redirect("SiteGet.aspx?Currentpage=" + DropDownList1.SelectedValue.ToString() + "&nodeid=" + HiddenNodeID.Value);
+        Response.Redirect("TypeContent.aspx?Currentpage=" + DropDownList1.SelectedValue.ToString() + "&Fid=" + HiddenNodeID.Value + "&type=" + HiddenType.Value);
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
@@ -170,7 +184,7 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
 
         if (!string.IsNullOrEmpty(ck))
         {
-            sp.AccessProgramIDS(ck, HiddenNodeID.Value, 1, 2);
+            sp.AccessProgramIDS(ck, HiddenNodeID.Value, 1, DataConverter.CLng(new SiteUser().GetID(EvreTix.Components.SiteConfig.SiteOption.SiteLicense)));
         }
     }
 
@@ -182,7 +196,7 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
         if (e.CommandName == "ution")
         {
             string ck = e.CommandArgument.ToString();
-            sp.AccessProgramIDS(ck, HiddenNodeID.Value, 1, 2);
+            sp.AccessProgramIDS(ck, HiddenNodeID.Value, 1, DataConverter.CLng(new SiteUser().GetID(EvreTix.Components.SiteConfig.SiteOption.SiteLicense)));
         }
     }
 }

@@ -7,6 +7,19 @@ using System.Data;
 
 public partial class manage_SiteServer_FManageContent : System.Web.UI.Page
 {
+    protected HiddenField HiddenFID;
+    protected HiddenField HiddenFName;
+    protected Repeater gvCard;
+    protected Label Allnum;
+    protected Label Toppage;
+    protected Label Nextpage;
+    protected Label Downpage;
+    protected Label Endpage;
+    protected Label Nowpage;
+    protected Label PageSize;
+    protected Label pagess;
+    protected DropDownList DropDownList1;
+
     B_Program bs = new B_Program();
     protected void Page_Load(object sender, EventArgs e)
     {
