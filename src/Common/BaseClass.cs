@@ -13,12 +13,14 @@ namespace EvreTix.Common
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(input));
         }
 
-        /// <summary>DES 加密，密钥与向量取 key 的前8个字节，输出 Base64</summary>
+        /// <summary>DES 加密，密钥与向量取 key 的 MD5 的前8个字节，输出 Base64</summary>
         public static string Encode(string input, string key)
         {
             byte[] keyBytes = new byte[8];
-            byte[] source = Encoding.UTF8.GetBytes(key ?? "");
-            Array.Copy(source, keyBytes, Math.Min(8, source.Length));
+            using (MD5 md5 = MD5.Create())
+            {
+                Array.Copy(md5.ComputeHash(Encoding.UTF8.GetBytes(key ?? "")), keyBytes, 8);
+            }
             using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
             using (MemoryStream ms = new MemoryStream())
             {

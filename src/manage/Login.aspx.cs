@@ -13,6 +13,11 @@ public partial class manage_Login : System.Web.UI.Page
     {
         if (FormsAuthentication.Authenticate(txtUser.Text.Trim(), txtPassword.Text))
         {
+            if (string.IsNullOrEmpty(Request.QueryString["ReturnUrl"]))
+            {
+                FormsAuthentication.SetAuthCookie(txtUser.Text.Trim(), false);
+                Response.Redirect("SiteServer/ServerManage.aspx");
+            }
             FormsAuthentication.RedirectFromLoginPage(txtUser.Text.Trim(), false);
         }
         else
