@@ -17,7 +17,7 @@ namespace EvreTix.SiteServer
         /// <summary>节点方案</summary>
         public void SetNList(string gids, int type, int orderid, string sids, int fid)
         {
-            bsl.GetNInsert(gids, type, orderid, sids, fid, 0);
+            SetList(gids, type, orderid, sids, fid);
         }
     }
 }

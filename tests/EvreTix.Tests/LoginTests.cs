@@ -30,4 +30,21 @@ public class LoginTests(InstancesFixture fx)
         Assert.Equal(page, ok.RequestMessage.RequestUri.AbsolutePath);
         Assert.Contains("服务器管理", await ok.Content.ReadAsStringAsync());
     }
+
+    [Fact]
+    public async Task PlainPagesShowTheirTitlesAndAPIConfigTheSiteName()
+    {
+        using var c = await WebForm.Login(fx.MainUrl);
+        var titles = new Dictionary<string, string>
+        {
+            ["ServerManage"] = "服务器管理", ["ServerGuid"] = "服务器向导", ["AuditSiteinfo"] = "审核子站信息", ["SitePermissions"] = "站点权限",
+            ["DefaultPermissions"] = "默认权限", ["SubPermissions"] = "子站权限", ["Financemanage"] = "财务管理", ["FinanceGuide"] = "财务向导",
+            ["TopupNum"] = "充值记录", ["consumeNum"] = "消费记录", ["AgentTopup"] = "代理充值", ["TypeConfig"] = "类型配置", ["LogManage"] = "日志管理",
+            ["LogSearch"] = "日志搜索", ["Synchronization"] = "同步设置", ["PayOnline"] = "在线支付", ["ClinetGuid"] = "客户端向导",
+            ["Clinetmanage"] = "客户端管理", ["APIConfig"] = "接口配置"
+        };
+        foreach (var (page, title) in titles)
+            Assert.Contains("<h3>" + title + "</h3>", await WebForm.Get(c, fx.MainUrl + "/manage/SiteServer/" + page + ".aspx"));
+        Assert.Contains("<span id=\"Label1\">主站</span>", await WebForm.Get(c, fx.MainUrl + "/manage/SiteServer/APIConfig.aspx"));
+    }
 }

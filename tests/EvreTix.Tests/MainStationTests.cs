@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -81,6 +82,7 @@ public class MainStationTests(InstancesFixture fx)
 
         html = await WebForm.PostBack(c, url, html, new Dictionary<string, string> { ["RadioButtonList2"] = "1" }, eventTarget: "RadioButtonList2$1");
         Assert.Contains("ddlSiteList", html);
+        Assert.Contains("SetNodeSelect('Item_1','1')", WebUtility.HtmlDecode(await WebForm.Get(c, Page("SiteNodeTree.aspx?SID=" + sid))));
         Assert.DoesNotContain("id=\"ListBox1\"", html);
         html = await WebForm.PostBack(c, url, html, new Dictionary<string, string> { ["RadioButtonList2"] = "0" }, eventTarget: "RadioButtonList2$0");
         Assert.DoesNotContain("RadioButtonList5", html);
