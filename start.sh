@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # 启动一个实例：./start.sh [DIR] [PORT]（默认 run/main 8080）
-# 实例目录没有时新建：web.config、Config/SiteConfig.config、App_Data（SQLite），页面与 bin 链接到 src/。
+# 实例目录没有时新建：web.config、Config/SiteConfig.config、App_Data（SQLite），页面、图片与 bin 链接到 src/。
 # 新建时的站点设置取自环境变量：SITENAME、SERVERTYPE（Server 主站 / Child 子站，默认 Server）、
 # SERVERAPIURL（子站：主站接口地址）、SITELICENSE（子站：主站 GetSite.aspx 显示的授权码）。
 set -e
@@ -12,7 +12,7 @@ dir=$(cd "$dir" && pwd)
 [ -f "$root/src/bin/EvreTix.dll" ] || dotnet build "$root/src/EvreTix.csproj" -nologo -v q
 if [ ! -f "$dir/web.config" ]; then
     mkdir -p "$dir/Config" "$dir/App_Data"
-    for d in bin manage API; do ln -sfn "$root/src/$d" "$dir/$d"; done
+    for d in bin manage API Images; do ln -sfn "$root/src/$d" "$dir/$d"; done
     sed "s/__PORT__/$port/g" "$root/src/web.config" > "$dir/web.config"
     sed -e "s|__SITENAME__|${SITENAME:-EvreTix $port}|" -e "s|__SERVERTYPE__|${SERVERTYPE:-Server}|" \
         -e "s|__SERVERAPIURL__|${SERVERAPIURL:-}|" -e "s|__SITELICENSE__|${SITELICENSE:-}|" \

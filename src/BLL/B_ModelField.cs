@@ -13,8 +13,10 @@ namespace EvreTix.BLL
         {
             return SqlHelper.Insert("ModelField", "FieldID", model);
         }
+        /// <summary>按 ModelID 与 FieldName 找到要更新的行</summary>
         public bool Update(M_ModelField model)
         {
+            model.FieldID = DataConverter.CLng(SqlHelper.ExecuteScalar("SELECT FieldID FROM ModelField WHERE ModelID=@0 AND FieldName=@1", model.ModelID, model.FieldName));
             return SqlHelper.Update("ModelField", "FieldID", model);
         }
         public bool Delete(int fieldID)

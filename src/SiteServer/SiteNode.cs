@@ -124,6 +124,13 @@ namespace EvreTix.SiteServer
             M_Node node = SiteHelper.FromXml<M_Node>(xml);
             int childID = node.NodeID;
             node.ParentID = bu.GetChildID(node.ParentID, 1, sid).MainID;
+            string models = "";
+            foreach (string id in node.ContentModel.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                M_UnionInfo model = bu.GetChildID(DataConverter.CLng(id), 3, sid);
+                models += (models == "" ? "" : ",") + (model.U_ID > 0 ? model.MainID.ToString() : id);
+            }
+            node.ContentModel = models;
             int nodeID = bn.AddNode(node);
             M_UnionInfo mui = new M_UnionInfo();
             mui.MainID = nodeID;

@@ -62,7 +62,8 @@ namespace EvreTix.SiteServer
                 int pid = DataConverter.CLng(dr["PID"]);
                 if (!programs.ContainsKey(pid))
                     programs[pid] = new List<string>();
-                programs[pid].Add(dr["GID"].ToString());
+                if (!programs[pid].Contains(dr["GID"].ToString()))
+                    programs[pid].Add(dr["GID"].ToString());
             }
             bool delivered = false;
             foreach (KeyValuePair<int, List<string>> p in programs)

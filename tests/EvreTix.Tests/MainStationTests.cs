@@ -190,6 +190,8 @@ public class MainStationTests(InstancesFixture fx)
         Assert.Contains("获取成功", await WebForm.PostBack(c, node1, html, null, eventTarget: "LinkNode"));
         var here = fx.Sql(fx.MainDir, "SELECT NodeID FROM Node WHERE NodeName='子站新闻'");
         Assert.Equal($"{here}|1|1|{sid}", fx.Sql(fx.MainDir, "SELECT MainID, ChildID, ISTYPE, SID FROM UnionInfo WHERE ISTYPE=1 AND ChildID=1"));
+        int second = await Sites.AddSite(fx, c, "子站二", new Uri(fx.SubUrl).Authority, "p2", "p2");
+        Assert.Contains("color:red\">子站新闻", await WebForm.Get(c, Page("SiteGet.aspx?SID=" + second)));
         Assert.DoesNotContain("color:red\">子站新闻", await WebForm.Get(c, Page("SiteGet.aspx?SID=" + sid)));
 
         html = await WebForm.Get(c, node1.Replace("IsMain=0", "IsMain=1"));
@@ -200,7 +202,7 @@ public class MainStationTests(InstancesFixture fx)
         await WebForm.PostBack(c, node1, html, [new("Item", "20"), new("Item", "19")], "Button1");
         Assert.Equal("子站新闻19,子站新闻20", fx.Sql(fx.MainDir, $"SELECT group_concat(Title) FROM (SELECT Title FROM Content WHERE NodeID={here} ORDER BY Title)"));
 
-        var node2 = Page("SiteGet.aspx?nodeid=2&IsMain=0&IsModel=&IsNewModel=2");
+        var node2 = Page("SiteGet.aspx?nodeid=2&IsMain=0&IsModel=&IsNewModel=7");
         html = await WebForm.Get(c, node2);
         Assert.Contains("添加成功", await WebForm.PostBack(c, node2, html, null, "ctl02"));
         var model = fx.Sql(fx.MainDir, "SELECT ModelID FROM Model WHERE TableName='C_Product'");
@@ -209,6 +211,8 @@ public class MainStationTests(InstancesFixture fx)
         await WebForm.PostBack(c, node2, html, new Dictionary<string, string> { ["DropDownList2"] = "1", ["Item"] = "21" }, "Button1");
         Assert.Equal($"1|{model}", fx.Sql(fx.MainDir, "SELECT NodeID, ModelID FROM Content WHERE Title='产品一'"));
         Assert.Equal("1," + model, fx.Sql(fx.MainDir, "SELECT ContentModel FROM Node WHERE NodeID=1"));
+        await WebForm.PostBack(c, node2, await WebForm.Get(c, node2), null, eventTarget: "LinkNode");
+        Assert.Equal(model, fx.Sql(fx.MainDir, "SELECT ContentModel FROM Node WHERE NodeName='产品'"));
     }
 
     [Fact]

@@ -10,11 +10,11 @@ INSERT INTO ModelField (ModelID,FieldName,FieldAlias,FieldType) VALUES (1,'Conte
 INSERT INTO Node (NodeID,NodeName,ParentID,Depth,ContentModel,NodeDir) VALUES (1,'新闻',0,1,'1','news'),(2,'国内',1,2,'1','china');
 INSERT INTO Content (NodeID,ModelID,Title) VALUES (1,1,'第一条新闻'),(1,1,'第二条新闻'),(2,1,'国内新闻');";
 
-    const string SubSeed = @"INSERT INTO Model (ModelID,ModelName,TableName,ItemName,ItemUnit) VALUES (1,'文章模型','C_Article','文章','篇'),(2,'产品模型','C_Product','产品','件');
-INSERT INTO ModelField (ModelID,FieldName,FieldAlias,FieldType) VALUES (1,'Content','正文','TextType'),(2,'Price','价格','MoneyType');
-INSERT INTO Node (NodeID,NodeName,ParentID,Depth,ContentModel,NodeDir) VALUES (1,'子站新闻',0,1,'1','snews'),(2,'产品',0,1,'2','product'),(3,'空节点',2,2,'','empty');
+    const string SubSeed = @"INSERT INTO Model (ModelID,ModelName,TableName,ItemName,ItemUnit) VALUES (1,'文章模型','C_Article','文章','篇'),(7,'产品模型','C_Product','产品','件');
+INSERT INTO ModelField (ModelID,FieldName,FieldAlias,FieldType) VALUES (1,'Content','正文','TextType'),(7,'Price','价格','MoneyType');
+INSERT INTO Node (NodeID,NodeName,ParentID,Depth,ContentModel,NodeDir) VALUES (1,'子站新闻',0,1,'1','snews'),(2,'产品',0,1,'7','product'),(3,'空节点',2,2,'','empty');
 WITH RECURSIVE c(x) AS (SELECT 1 UNION ALL SELECT x+1 FROM c WHERE x<20) INSERT INTO Content (NodeID,ModelID,Title) SELECT 1,1,'子站新闻'||x FROM c;
-INSERT INTO Content (NodeID,ModelID,Title) VALUES (2,2,'产品一');";
+INSERT INTO Content (NodeID,ModelID,Title) VALUES (2,7,'产品一');";
 
     static readonly SemaphoreSlim gate = new(1, 1);
     static int subSiteID;

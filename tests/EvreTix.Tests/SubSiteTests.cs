@@ -68,12 +68,12 @@ public class SubSiteTests(InstancesFixture fx)
         var c = await WebForm.Login(fx.SubUrl);
         var html = await WebForm.Get(c, Page("FGuide.aspx"));
         await WebForm.PostBack(c, Page("FGuide.aspx"), html, null, eventTarget: "LinkButton1");
-        int fid = Sites.Program(fx, "排定方案", 1, sid.ToString(), "1");
-        fx.Sql(fx.MainDir, $"INSERT INTO SendList (PID,GID,SID,Type,Success,addTime) VALUES ({fid},1,{sid},1,0,datetime('now'))");
+        int fid = Sites.Program(fx, "排定方案", 2, sid.ToString(), "1");
+        fx.Sql(fx.MainDir, $"INSERT INTO SendList (PID,GID,SID,Type,Success,addTime) VALUES ({fid},1,{sid},1,0,datetime('now')),({fid},1,{sid},1,0,datetime('now'))");
 
         Assert.Contains("导入成功", await WebForm.PostBack(c, Page("FGuide.aspx"), html, null, eventTarget: "LinkButton1"));
-        Assert.Contains("第一条新闻", Received(fid));
-        Assert.Equal("1", fx.Sql(fx.MainDir, $"SELECT Success FROM SendList WHERE PID={fid}"));
+        Assert.Single(Regex.Matches(Received(fid), "<NodeName>新闻</NodeName>"));
+        Assert.Equal("1,1", fx.Sql(fx.MainDir, $"SELECT group_concat(Success) FROM SendList WHERE PID={fid}"));
         Assert.Contains("导入完成", await WebForm.PostBack(c, Page("FGuide.aspx"), html, null, eventTarget: "LinkButton1"));
         Assert.Equal("1", fx.Sql(fx.SubDir, $"SELECT COUNT(*) FROM SiteInfoXMl WHERE FID={fid}"));
     }
@@ -113,9 +113,10 @@ public class SubSiteTests(InstancesFixture fx)
     {
         int sid = await Sites.SubSite(fx);
         fx.Sql(fx.MainDir, @"INSERT INTO Model (ModelID,ModelName,TableName) VALUES (5,'专题模型','C_Special');
-INSERT INTO ModelField (ModelID,FieldName,FieldAlias,FieldType) VALUES (5,'Topic','主题','TextType');
+INSERT INTO ModelField (FieldID,ModelID,FieldName,FieldAlias,FieldType) VALUES (60,5,'Topic','主题','TextType');
 INSERT INTO Node (NodeID,NodeName,ParentID,Depth,ContentModel,NodeDir) VALUES (50,'专题',0,1,'5','special'),(70,'专栏',0,1,'','column');");
-        fx.Sql(fx.SubDir, "INSERT INTO Node (NodeID,NodeName,ParentID,Depth,NodeDir) VALUES (70,'旧专栏',0,1,'old')");
+        fx.Sql(fx.SubDir, @"INSERT INTO Node (NodeID,NodeName,ParentID,Depth,NodeDir) VALUES (70,'旧专栏',0,1,'old');
+INSERT INTO Model (ModelID,ModelName,TableName) VALUES (6,'活动模型','C_Event'); INSERT INTO ModelField (FieldID,ModelID,FieldName,FieldType) VALUES (60,6,'Day','TextType');");
         int fid = Sites.Program(fx, "同步节点方案", 2, sid.ToString(), "50,70");
         using (var api = new HttpClient())
             await api.GetStringAsync(fx.MainUrl + $"/API/SiteServer.ashx?InfoClass=4&Method=IDS&IDS=0&FIDS={fid}&Type=0&SID={sid}");
@@ -132,6 +133,10 @@ INSERT INTO Node (NodeID,NodeName,ParentID,Depth,ContentModel,NodeDir) VALUES (5
         var node = fx.Sql(fx.SubDir, "SELECT NodeID FROM Node WHERE NodeName='专题'");
         Assert.Equal(model, fx.Sql(fx.SubDir, $"SELECT ContentModel FROM Node WHERE NodeID={node}"));
         Assert.Equal($"50|{node}|1|0\n5|{model}|3|0", fx.Sql(fx.SubDir, $"SELECT MainID, ChildID, ISTYPE, SID FROM UnionInfo WHERE MainID IN (50, 5) ORDER BY ISTYPE"));
+
+        Assert.Contains("同步成功", await WebForm.PostBack(c, url, await WebForm.Get(c, url), null, "Button3"));
+        Assert.Equal("6|Day", fx.Sql(fx.SubDir, "SELECT ModelID, FieldName FROM ModelField WHERE FieldID=60"));
+        Assert.Equal("Topic", fx.Sql(fx.SubDir, $"SELECT group_concat(FieldName) FROM ModelField WHERE ModelID={model}"));
     }
 
     [Fact]

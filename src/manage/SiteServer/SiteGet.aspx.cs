@@ -59,7 +59,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
             DropDownList2.DataValueField = "NodeID";
             DropDownList2.DataBind();
             DropDownList2.Items.Insert(0, new ListItem("本节点","0"));
-            if (Session["nodeXml"] == null)
+            if (Session["nodeXml"] == null || !string.IsNullOrEmpty(Request.QueryString["SID"]))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["SID"]))
                 {
