@@ -57,6 +57,8 @@ namespace EvreTix.SiteServer
                 M_UnionInfo node = bu.GetChildID(childNode, 99, sid);
                 if (node.U_ID == 0)
                     node = bu.GetChildID(childNode, 1, sid);
+                if (node.U_ID == 0)
+                    continue;
                 M_UnionInfo model = bu.GetChildID(DataConverter.CLng(item["ModelID"].InnerText), 3, sid);
                 M_UnionInfo mui = new M_UnionInfo();
                 mui.MainID = new B_Content().Add(node.MainID, model.U_ID > 0 ? model.MainID : DataConverter.CLng(item["ModelID"].InnerText), item["Title"].InnerText);

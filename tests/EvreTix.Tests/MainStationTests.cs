@@ -138,6 +138,8 @@ public class MainStationTests(InstancesFixture fx)
         var url = Page("FManageContent.aspx?fid=" + contents);
         var html = await WebForm.Get(c, url);
         Assert.Matches("第一条新闻.*第二条新闻.*国内新闻", Sites.Text(html));
+        Assert.Contains("国内新闻", await WebForm.Get(c, Page("FManageContent.aspx" + Regex.Match(html, "href=([^>]*)>尾页").Groups[1].Value)));
+        Assert.Contains("国内新闻", await WebForm.PostBack(c, url, html, null, "Button3"));
         await WebForm.Get(c, url + "&menu=del&GID=2");
         Assert.Equal("1,3", fx.Sql(fx.MainDir, $"SELECT ArticleS FROM Program WHERE F_ID={contents}"));
         html = await WebForm.PostBack(c, url, html, [new("Item", "1")], "Button3");
@@ -171,15 +173,20 @@ public class MainStationTests(InstancesFixture fx)
 
         int down = await Sites.AddSite(fx, c, "停机站", "127.0.0.1:1", "pw", "pw");
         Assert.Contains("联系电话：010-8888", await WebForm.Get(c, Page("SiteNode.aspx?SID=" + down)));
+        fx.Sql(fx.MainDir, $"UPDATE SiteChild SET tel='<b>010</b>' WHERE S_ID={down}");
+        Assert.Contains("联系电话：&lt;b&gt;010", await WebForm.Get(c, Page("SiteNode.aspx?SID=" + down)));
     }
 
     [Fact]
     public async Task SiteGetPullsNodesModelsAndContents()
     {
         int sid = await Sites.SubSite(fx);
+        fx.Sql(fx.SubDir, "INSERT INTO Node (NodeID,NodeName,ParentID,Depth,ContentModel,NodeDir) VALUES (4,'<i>斜</i>',0,1,'','it'); INSERT INTO Model (ModelID,ModelName,TableName) VALUES (88,'颜色模型','C_Color'); INSERT INTO ModelField (ModelID,FieldName,FieldType) VALUES (88,'Color','TextType');");
+        fx.Sql(fx.MainDir, $"INSERT INTO UnionInfo (MainID,ChildID,ISTYPE,SID) VALUES (1,88,3,{sid})");
         var c = await WebForm.Login(fx.MainUrl);
         var tree = await WebForm.Get(c, Page("SiteGet.aspx?SID=" + sid));
         Assert.Contains("color:red\">子站新闻", tree);
+        Assert.Contains("color:red\">&lt;i&gt;斜", tree);
 
         var node1 = Page("SiteGet.aspx?nodeid=1&IsMain=0&IsModel=1&IsNewModel=");
         var html = await WebForm.Get(c, node1);
@@ -194,14 +201,21 @@ public class MainStationTests(InstancesFixture fx)
         Assert.Contains("color:red\">子站新闻", await WebForm.Get(c, Page("SiteGet.aspx?SID=" + second)));
         Assert.DoesNotContain("color:red\">子站新闻", await WebForm.Get(c, Page("SiteGet.aspx?SID=" + sid)));
 
-        html = await WebForm.Get(c, node1.Replace("IsMain=0", "IsMain=1"));
-        Assert.Contains("修改成功", await WebForm.PostBack(c, node1, html, null, "ctl02"));
+        var both = node1.Replace("IsMain=0", "IsMain=1").Replace("IsNewModel=", "IsNewModel=88");
+        html = await WebForm.Get(c, both);
+        var next = await WebForm.Get(c, Page("SiteGet.aspx" + Regex.Match(html, "href=([^>]*)>下一页").Groups[1].Value));
+        Assert.Equal(2, Regex.Matches(next, "value=\"更新模型\"").Count);
+        Assert.DoesNotContain(">获取此节点<", next);
+        Assert.Contains("修改成功", await WebForm.PostBack(c, both, html, null, "ctl02"));
         Assert.Equal("Content", fx.Sql(fx.MainDir, "SELECT group_concat(FieldName) FROM ModelField WHERE ModelID=1"));
         html = await WebForm.Get(c, node1.Replace("IsMain=0", "IsMain=1"));
         Assert.DoesNotContain("更新模型", html);
         await WebForm.PostBack(c, node1, html, [new("Item", "20"), new("Item", "19")], "Button1");
         Assert.Equal("子站新闻19,子站新闻20", fx.Sql(fx.MainDir, $"SELECT group_concat(Title) FROM (SELECT Title FROM Content WHERE NodeID={here} ORDER BY Title)"));
 
+        var unfetched = Page("SiteGet.aspx?nodeid=2&IsMain=1&IsModel=&IsNewModel=");
+        await WebForm.PostBack(c, unfetched, await WebForm.Get(c, unfetched), [new("Item", "21")], "Button1");
+        Assert.Equal("0", fx.Sql(fx.MainDir, "SELECT COUNT(*) FROM Content WHERE Title='产品一'"));
         var node2 = Page("SiteGet.aspx?nodeid=2&IsMain=0&IsModel=&IsNewModel=7");
         html = await WebForm.Get(c, node2);
         Assert.Contains("添加成功", await WebForm.PostBack(c, node2, html, null, "ctl02"));

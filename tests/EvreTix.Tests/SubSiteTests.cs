@@ -59,6 +59,7 @@ public class SubSiteTests(InstancesFixture fx)
         Assert.Contains("第二条新闻", got);
         Assert.DoesNotContain("第一条新闻", got);
         Assert.Matches("节点名称.*新闻.*国内", Sites.Text(await WebForm.Get(c, Page($"TypeContent.aspx?Fid={nodes}&type=2"))));
+        Assert.Contains("name=\"HiddenType\" value=\"3\"", await WebForm.Get(c, Page($"TypeContent.aspx?Fid={fid}&type=3")));
     }
 
     [Fact]
@@ -125,6 +126,7 @@ INSERT INTO Model (ModelID,ModelName,TableName) VALUES (6,'活动模型','C_Even
         var url = Page("GetFNode.aspx?xID=" + xid);
         var html = await WebForm.Get(c, url);
         Assert.Matches("50 专题 1.专题模型 添加新节点 70 专栏 未绑定模型 旧专栏", Sites.Text(html));
+        Assert.Contains("专题模型", await WebForm.Get(c, Page("GetFNode.aspx" + Regex.Match(html, "href=([^>]*)>尾页").Groups[1].Value)));
 
         Assert.Contains("同步成功", await WebForm.PostBack(c, url, html, null, "Button3"));
         Assert.Equal("专栏|column", fx.Sql(fx.SubDir, "SELECT NodeName, NodeDir FROM Node WHERE NodeID=70"));

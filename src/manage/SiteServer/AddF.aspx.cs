@@ -218,7 +218,7 @@ public partial class manage_SiteServer_AddF : System.Web.UI.Page
         }
 		
 	
-        if (mp.isGO == 1)
+        if (mp.isGO == 1 && rsb)
         {
             
 			Bsl.GetNInsert(mp.ArticleS,1,mp.orderid,mp.SID,mp.F_ID,5);

@@ -63,7 +63,7 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
     }
     public void dataT(string str)
     {                       
-            str = str.Substring(str.IndexOf("<xml>"), str.LastIndexOf("</xml>")+6);
+            str = str.Substring(str.IndexOf("<xml>"), str.LastIndexOf("</xml>")+6-str.IndexOf("<xml>"));
 
         DataTable dt = new DataTable();
         dt.Columns.Add(new DataColumn("MainID", typeof(string)));

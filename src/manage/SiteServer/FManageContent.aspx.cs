@@ -134,13 +134,13 @@ public partial class manage_SiteServer_FManageContent : System.Web.UI.Page
             Nextpage.Enabled = true;
         }
         //首页 
-        Toppage.Text = "<a href=?Currentpage=0>首页</a>";
+        Toppage.Text = "<a href=?Currentpage=0&fid=" + HiddenFID.Value + ">首页</a>";
         //上页 
-        Nextpage.Text = "<a href=?Currentpage=" + Previouspage + ">上一页</a>"; ;
+        Nextpage.Text = "<a href=?Currentpage=" + Previouspage + "&fid=" + HiddenFID.Value + ">上一页</a>"; ;
         //下页 
-        Downpage.Text = "<a href=?Currentpage=" + nextPageNum + ">下一页</a>"; ;
+        Downpage.Text = "<a href=?Currentpage=" + nextPageNum + "&fid=" + HiddenFID.Value + ">下一页</a>"; ;
         //尾页 
-        Endpage.Text = "<a href=?Currentpage=" + PageCount + ">尾页</a>"; ;
+        Endpage.Text = "<a href=?Currentpage=" + PageCount + "&fid=" + HiddenFID.Value + ">尾页</a>"; ;
         Nowpage.Text = CurrentPages.ToString();
         PageSize.Text = PageCount.ToString();
         pagess.Text = pg.PageSize.ToString();
@@ -156,7 +156,7 @@ public partial class manage_SiteServer_FManageContent : System.Web.UI.Page
 
     protected void Button3_Click1(object sender, EventArgs e)
     {
-        string ck = Request.Form["Item"];
+        string ck = Request.Form["Item"] ?? "";
         M_Program p = bs.GetSelect(DataConverter.CLng(HiddenFID.Value));
         string[] qian = p.ArticleS.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         string[] hou = ck.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);

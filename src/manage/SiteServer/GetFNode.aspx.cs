@@ -120,10 +120,10 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
         EndPage = PageCount;
         PageUpGo = NextPage;
 
-        Toppage.Text = "<a href=?Currentpage=0>首页</a>";
-        Nextpage.Text = "<a href=?Currentpage=" + PageDownGo.ToString() + ">上一页</a>";
-        Downpage.Text = "<a href=?Currentpage=" + PageUpGo.ToString() + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + EndPage.ToString() + ">尾页</a>";
+        Toppage.Text = "<a href=?Currentpage=0&xID=" + HiddenXID.Value + ">首页</a>";
+        Nextpage.Text = "<a href=?Currentpage=" + PageDownGo.ToString() + "&xID=" + HiddenXID.Value + ">上一页</a>";
+        Downpage.Text = "<a href=?Currentpage=" + PageUpGo.ToString() + "&xID=" + HiddenXID.Value + ">下一页</a>";
+        Endpage.Text = "<a href=?Currentpage=" + EndPage.ToString() + "&xID=" + HiddenXID.Value + ">尾页</a>";
 
         Nowpage.Text = CurrentPage.ToString();//当前页码
         PageSize.Text = PageCount.ToString();//总页面数

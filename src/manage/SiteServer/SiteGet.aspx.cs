@@ -67,7 +67,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                 }
                 if (!string.IsNullOrEmpty(xml))
                 {
-                    xml = xml.Substring(xml.IndexOf("<xml>"), xml.LastIndexOf("</xml>") + 6);
+                    xml = xml.Substring(xml.IndexOf("<xml>"), xml.LastIndexOf("</xml>") + 6 - xml.IndexOf("<xml>"));
                     Session["nodeXml"] = xml;
                     Session["SID"] = Request.QueryString["SID"].ToString();
                 }
@@ -128,7 +128,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                         {
                             string str = sm.OutModel(DataConverter.CLng(modelid[x]));
                             string strC = sm.ALLModelInfo(DataConverter.CLng(Session["SID"].ToString()), DataConverter.CLng(DataConverter.CLng(modelid[x])));
-                            strC = strC.Substring(strC.IndexOf("<Model>"), strC.LastIndexOf("</Model>") + 8);
+                            strC = strC.Substring(strC.IndexOf("<Model>"), strC.LastIndexOf("</Model>") + 8 - strC.IndexOf("<Model>"));
                             if (sm.MainAndChild(str, strC) == "0")
                             {
                                 HiddenModelOk.Value = "OK";
@@ -140,9 +140,9 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                                 HiddenC.Value = strC;
                                 Button btn = new Button();
                                 btn.Text = "更新模型";
-                                btn.Attributes.Add("OnClientClick", "return confirm('不可恢复性删除数据,你确定将该数据删除吗？');");
+                                btn.OnClientClick = "return confirm('不可恢复性删除数据,你确定将该数据删除吗？');";
                                 btn.Click += new EventHandler(Link_click);
-                                btn.CommandArgument = "2|3";
+                                btn.CommandArgument = modelid[x] + "|" + modelid[x];
                                 btn.CommandName = "up";
                                 cco.Controls.Add(btn);
                             }
@@ -162,7 +162,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                             {
                                 string newstr = sm.OutModel(uu.MainID);
                                 string newstrC = sm.ALLModelInfo(DataConverter.CLng(Session["SID"].ToString()), DataConverter.CLng(NewModelid[y]));
-                                newstrC = newstrC.Substring(newstrC.IndexOf("<Model>"), newstrC.LastIndexOf("</Model>") + 8);
+                                newstrC = newstrC.Substring(newstrC.IndexOf("<Model>"), newstrC.LastIndexOf("</Model>") + 8 - newstrC.IndexOf("<Model>"));
                                 if (sm.MainAndChild(newstr, newstrC) == "0")
                                 {
                                     HiddenModelOk.Value = "OK";
@@ -226,7 +226,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
             string strRow = sm.ALLModelInfo(DataConverter.CLng(Session["SID"].ToString()), DataConverter.CLng(com));
             if (strRow.Length > 30)
             {
-                strRow = strRow.Substring(strRow.IndexOf("<Model>"), strRow.LastIndexOf("</Model>") + 8);
+                strRow = strRow.Substring(strRow.IndexOf("<Model>"), strRow.LastIndexOf("</Model>") + 8 - strRow.IndexOf("<Model>"));
                 EvreTix.Model.M_ModelInfo mm = sm.TrueoneMode(strRow);
                 mm = backM_ModelInfo(mm);
                 Response.Write(HiddenIsMain.Value);
@@ -241,7 +241,8 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
             string[] ss = tt.Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             if (ss.Length == 2)
             {
-                if (sm.UpMode(HiddenM.Value, HiddenC.Value, DataConverter.CLng(Session["SID"].ToString())))
+                string strC = sm.ALLModelInfo(DataConverter.CLng(Session["SID"].ToString()), DataConverter.CLng(ss[0]));
+                if (sm.UpMode(sm.OutModel(DataConverter.CLng(ss[1])), strC.Substring(strC.IndexOf("<Model>"), strC.LastIndexOf("</Model>") + 8 - strC.IndexOf("<Model>")), DataConverter.CLng(Session["SID"].ToString())))
                 {
                     HiddenModelOk.Value = "OK";
                     function.JsAlert("修改成功", Request.RawUrl);
@@ -259,7 +260,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         DataTable dt = new DataTable();
         dt.Columns.Add(new DataColumn("MainID", typeof(string)));
         dt.Columns.Add(new DataColumn("Name", typeof(string)));
-        str = str.Substring(str.IndexOf("<xml>"), str.LastIndexOf("</xml>") + 6);
+        str = str.Substring(str.IndexOf("<xml>"), str.LastIndexOf("</xml>") + 6 - str.IndexOf("<xml>"));
         XmlDocument xd = new XmlDocument();
         xd.XmlResolver = null;
         xd.LoadXml(str);
@@ -334,7 +335,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         else
         { Nextpage.Enabled = true; }
 
-        string nodeParam = HttpUtility.UrlEncode(HiddenNodeID.Value);
+        string nodeParam = HttpUtility.UrlEncode(HiddenNodeID.Value) + "&IsMain=" + HttpUtility.UrlEncode(Request.QueryString["IsMain"]) + "&IsModel=" + HttpUtility.UrlEncode(Request.QueryString["IsModel"]) + "&IsNewModel=" + HttpUtility.UrlEncode(Request.QueryString["IsNewModel"]);
         Toppage.Text = "<a href=?Currentpage=1&nodeid=" + nodeParam + ">首页</a>";
         Nextpage.Text = "<a href=?Currentpage=" + nextpst + "&nodeid=" + nodeParam + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + downpst + "&nodeid=" + nodeParam + ">下一页</a>";
@@ -372,7 +373,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                     case "NodeID":
                         break;
                     case "NodeName":
-                        tn.Text = xn2.InnerText;
+                        tn.Text = HttpUtility.HtmlEncode(xn2.InnerText);
                         break;
                     case "Node":
                         treeNode(tn.ChildNodes, xn2);
@@ -434,16 +435,16 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                 M_UnionInfo uu = bui.GetChildID(DataConverter.CLng(nodeid), 1, DataConverter.CLng(Session["SID"].ToString()));
                 if (uu.U_ID > 0)
                 {
-                    tn.Text = nodename;isx = "-" + nodeid.ToString();
+                    tn.Text = HttpUtility.HtmlEncode(nodename);isx = "-" + nodeid.ToString();
                 }
                 else
                 {
-                    tn.Text ="<span style=\"color:red\">"+ nodename+"</span>";
+                    tn.Text ="<span style=\"color:red\">"+ HttpUtility.HtmlEncode(nodename)+"</span>";
                 }
              
             }
             else {
-                tn.Text = nodename;}
+                tn.Text = HttpUtility.HtmlEncode(nodename);}
             tn.NavigateUrl = "?nodeid=" + nodeid + "&IsMain=" + isx + "&IsModel=" + ismodel + "&IsNewModel=" + isnewmodel;
             Nds.Add((tn));//添加一个节点
         }
@@ -458,7 +459,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Response.Redirect("SiteGet.aspx?Currentpage="+DropDownList1.SelectedValue.ToString()+"&nodeid="+HttpUtility.UrlEncode(HiddenNodeID.Value)+"");
+        Response.Redirect("SiteGet.aspx?Currentpage="+DropDownList1.SelectedValue.ToString()+"&nodeid="+HttpUtility.UrlEncode(HiddenNodeID.Value)+"&IsMain="+HttpUtility.UrlEncode(Request.QueryString["IsMain"])+"&IsModel="+HttpUtility.UrlEncode(Request.QueryString["IsModel"])+"&IsNewModel="+HttpUtility.UrlEncode(Request.QueryString["IsNewModel"]));
     }
     protected void gvCard_ItemCommand(object source, RepeaterCommandEventArgs e)
     {
@@ -474,7 +475,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         if (isx == 0)
         {
             str = sn.ALLNodeInfo(DataConverter.CLng(Session["SID"].ToString()),DataConverter.CLng( HiddenNodeID.Value));
-            if (sn.InsertNode(str.Substring(str.IndexOf("<Node>"), str.LastIndexOf("</Node>") + 7),DataConverter.CLng( Session["SID"].ToString())))
+            if (sn.InsertNode(str.Substring(str.IndexOf("<Node>"), str.LastIndexOf("</Node>") + 7 - str.IndexOf("<Node>")),DataConverter.CLng( Session["SID"].ToString())))
             {
                 HiddenNodeID.Value = "OK"; 
             }
@@ -577,7 +578,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                     {
                         mm.ContentModel = str;
                     }
-                    else
+                    else if (!string.IsNullOrEmpty(str))
                     {
                         mm.ContentModel = mm.ContentModel + "," + str;
                     }

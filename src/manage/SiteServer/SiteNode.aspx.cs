@@ -29,7 +29,7 @@ public partial class manage_SiteServer_SiteNode : System.Web.UI.Page
         string a = sn.AccessNode(DataConverter.CLng(Request.QueryString["SID"].ToString()));
         if (a.IndexOf("<xml>") > -1)
         {
-            a = a.Substring(a.IndexOf("<xml>"), a.LastIndexOf("</xml>") + 6);
+            a = a.Substring(a.IndexOf("<xml>"), a.LastIndexOf("</xml>") + 6 - a.IndexOf("<xml>"));
             XmlDocument xd = new XmlDocument();
             xd.XmlResolver = null;
             xd.LoadXml(a);
@@ -63,7 +63,7 @@ public partial class manage_SiteServer_SiteNode : System.Web.UI.Page
         {
             B_SiteChild  bsc=new B_SiteChild();
            M_SiteChild ScM= bsc.GetSelect(DataConverter.CLng(Request.QueryString["SID"].ToString()));
-           Response.Write("<br />&nbsp<strong style=\"color: Red\">子站未能成功提交网站节点！请与站长联系！联系电话：" + ScM.tel + "</strong>");
+           Response.Write("<br />&nbsp<strong style=\"color: Red\">子站未能成功提交网站节点！请与站长联系！联系电话：" + HttpUtility.HtmlEncode(ScM.tel) + "</strong>");
         }
     }
     public void treeNode(TreeNodeCollection Nds, XmlNode xn)

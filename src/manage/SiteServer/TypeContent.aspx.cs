@@ -78,6 +78,7 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
     public void dataT(string str)
     {
         int start = str.IndexOf("<xml>");
+        if (start < 0) return;
         str = str.Substring(start, str.LastIndexOf("</xml>") + 6 - start);
         Response.Write(str);
 
