@@ -227,6 +227,8 @@ public class MainStationTests(InstancesFixture fx)
         Assert.Equal("1," + model, fx.Sql(fx.MainDir, "SELECT ContentModel FROM Node WHERE NodeID=1"));
         await WebForm.PostBack(c, node2, await WebForm.Get(c, node2), null, eventTarget: "LinkNode");
         Assert.Equal(model, fx.Sql(fx.MainDir, "SELECT ContentModel FROM Node WHERE NodeName='产品'"));
+        int down = await Sites.AddSite(fx, c, "无应答站", "127.0.0.1:1", "pw", "pw");
+        Assert.Contains("id=\"DropDownList2\"", await WebForm.Get(c, Page("SiteGet.aspx?SID=" + down)));
     }
 
     [Fact]

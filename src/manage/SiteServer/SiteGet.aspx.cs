@@ -65,7 +65,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                 {
                     xml = this.sn.AccessNode(DataConverter.CLng(Request.QueryString["SID"].ToString()));
                 }
-                if (!string.IsNullOrEmpty(xml))
+                if (xml.IndexOf("<xml>") > -1)
                 {
                     xml = xml.Substring(xml.IndexOf("<xml>"), xml.LastIndexOf("</xml>") + 6 - xml.IndexOf("<xml>"));
                     Session["nodeXml"] = xml;
