@@ -335,7 +335,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         else
         { Nextpage.Enabled = true; }
 
-        string nodeParam = HttpUtility.UrlEncode(HiddenNodeID.Value) + "&IsMain=" + HttpUtility.UrlEncode(Request.QueryString["IsMain"]) + "&IsModel=" + HttpUtility.UrlEncode(Request.QueryString["IsModel"]) + "&IsNewModel=" + HttpUtility.UrlEncode(Request.QueryString["IsNewModel"]);
+        string nodeParam = NodeParam();
         Toppage.Text = "<a href=?Currentpage=1&nodeid=" + nodeParam + ">首页</a>";
         Nextpage.Text = "<a href=?Currentpage=" + nextpst + "&nodeid=" + nodeParam + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + downpst + "&nodeid=" + nodeParam + ">下一页</a>";
@@ -351,6 +351,13 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                 DropDownList1.Items.Add(i.ToString());
             }
         }
+    }
+    /// <summary>
+    /// 分页链接所带的节点及其 IsMain、IsModel、IsNewModel
+    /// </summary>
+    private string NodeParam()
+    {
+        return HttpUtility.UrlEncode(HiddenNodeID.Value) + "&IsMain=" + HttpUtility.UrlEncode(Request.QueryString["IsMain"]) + "&IsModel=" + HttpUtility.UrlEncode(Request.QueryString["IsModel"]) + "&IsNewModel=" + HttpUtility.UrlEncode(Request.QueryString["IsNewModel"]);
     }
     /// <summary>
     /// 递归绑定树形结构
@@ -459,7 +466,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Response.Redirect("SiteGet.aspx?Currentpage="+DropDownList1.SelectedValue.ToString()+"&nodeid="+HttpUtility.UrlEncode(HiddenNodeID.Value)+"&IsMain="+HttpUtility.UrlEncode(Request.QueryString["IsMain"])+"&IsModel="+HttpUtility.UrlEncode(Request.QueryString["IsModel"])+"&IsNewModel="+HttpUtility.UrlEncode(Request.QueryString["IsNewModel"]));
+        Response.Redirect("SiteGet.aspx?Currentpage="+DropDownList1.SelectedValue.ToString()+"&nodeid="+NodeParam());
     }
     protected void gvCard_ItemCommand(object source, RepeaterCommandEventArgs e)
     {
