@@ -11,7 +11,6 @@ using EvreTix.Model;
 using System.Web.UI.WebControls.WebParts;
 
 
-using EvreTix.BLL;
 using EvreTix.SiteServer;
 
 public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
