@@ -26,7 +26,7 @@ public partial class manage_SiteServer_AddF : System.Web.UI.Page
        
         if (Request.QueryString["type"] != null)
         {
-            type =Request.QueryString["type"].ToString();
+            type =Request.QueryString["type"];
             switch (type)
             {
                 case "1":
@@ -49,7 +49,7 @@ public partial class manage_SiteServer_AddF : System.Web.UI.Page
         }
         if (Request.QueryString["Gids"] != null)
         {
-            gid = Request.QueryString["Gids"].ToString();
+            gid = Request.QueryString["Gids"];
         }
         if (!IsPostBack)
         {
@@ -66,7 +66,7 @@ public partial class manage_SiteServer_AddF : System.Web.UI.Page
                     if (mp.sendType == 0)
                     {
                         RadioButtonList2.SelectedValue = "0";
-                        string sids = string.Join(",", Array.ConvertAll(mp.SID.ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries), s => DataConverter.CLng(s).ToString()));
+                        string sids = string.Join(",", Array.ConvertAll(mp.SID.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries), s => DataConverter.CLng(s).ToString()));
                         DataTable dt2 = bs.Select_Where(" S_ID not in (" + sids + ")", " * ", "");
                         ListBox1.DataSource = dt2;
                         ListBox1.DataTextField = "SiteName";
@@ -180,7 +180,7 @@ public partial class manage_SiteServer_AddF : System.Web.UI.Page
             mp.ArticleS = gid;
         }
         mp.orderid = DataConverter.CLng(RadioButtonList4.SelectedValue);
-        if (Request.QueryString["menu"] != null && Request.QueryString["menu"].ToString() == "edit")
+        if (Request.QueryString["menu"] != null && Request.QueryString["menu"] == "edit")
         {
 			#region 如果是定时则更改
             switch (mp.isGO)

@@ -124,7 +124,7 @@ public partial class manage_SiteServer_AddFInfo : System.Web.UI.Page
         //可确实删除ListItem
         for (int j = 0; j < DelC.Count; j++)
         {
-            ListBox1.Items.RemoveAt(DataConverter.CLng(DelC[j]));
+            ListBox1.Items.RemoveAt(DelC[j]);
         }
     }
     protected void Button3_Click(object sender, EventArgs e)
@@ -142,7 +142,7 @@ public partial class manage_SiteServer_AddFInfo : System.Web.UI.Page
         //可确实删除ListItem
         for (int j = 0; j < DelC.Count; j++)
         {
-            ListBox2.Items.RemoveAt(DataConverter.CLng(DelC[j]));
+            ListBox2.Items.RemoveAt(DelC[j]);
         }
     }
 }

@@ -132,13 +132,11 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
         gvCard.DataSource=dd;
         gvCard.DataBind();
         Allnum.Text = rowcount.ToString();
-        int c = pagecount;
         int a = pagesize - 1;
         int b = pagesize + 1;
-        int  pagecounts= pagecount;
         if (pagecount <= pagesize)//总页数
         {
-            b =  c;
+            b = pagecount;
             Downpage.Enabled = false;
         }
         else
@@ -157,7 +155,7 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
         Toppage.Text = "<a href=?Currentpage=1>首页</a>";
         Nextpage.Text = "<a href=?Currentpage=" + a.ToString() + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + b.ToString() + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + pagecounts + ">尾页</a>";
+        Endpage.Text = "<a href=?Currentpage=" + pagecount + ">尾页</a>";
         Nowpage.Text = pagesize.ToString();
         PageSize.Text = pagecount.ToString();
         pagess.Text = "15";
@@ -172,7 +170,7 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
 
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Response.Redirect("ChildPros.aspx?Currentpage=" + DropDownList1.SelectedValue.ToString());
+        Response.Redirect("ChildPros.aspx?Currentpage=" + DropDownList1.SelectedValue);
     }
 
     protected void Button1_Click(object sender, EventArgs e)

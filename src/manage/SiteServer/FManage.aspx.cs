@@ -71,7 +71,7 @@ public partial class manage_SiteServer_FManage : System.Web.UI.Page
                 return "未识别";
         }
     }
-    void Bind(DataTable dd)
+    void Bind(DataTable dt)
     {
         int i;
         if (Request.Form["DropDownList1"] != null)
@@ -86,7 +86,6 @@ public partial class manage_SiteServer_FManage : System.Web.UI.Page
         {
             i = 1;
         }
-        DataTable dt = dd;
         PagedDataSource ps = new PagedDataSource();
         ps.DataSource = dt.DefaultView;
         ps.AllowPaging = true;
@@ -96,10 +95,8 @@ public partial class manage_SiteServer_FManage : System.Web.UI.Page
         gvCard.DataBind();
         Allnum.Text = dt.DefaultView.Count.ToString();
         int pagecount = ps.PageCount;
-        int currpage = ps.CurrentPageIndex;
         int a = i - 1;
         int b = i + 1;
-        int c = pagecount;
         if (pagecount <= i)//总页数
         {
             b = pagecount;
@@ -121,8 +118,8 @@ public partial class manage_SiteServer_FManage : System.Web.UI.Page
         Toppage.Text = "<a href=?Currentpage=0>首页</a>";
         Nextpage.Text = "<a href=?Currentpage=" + a + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + b + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + c + ">尾页</a>";
-        Nowpage.Text = (i).ToString();
+        Endpage.Text = "<a href=?Currentpage=" + pagecount + ">尾页</a>";
+        Nowpage.Text = i.ToString();
         PageSize.Text = pagecount.ToString();
         pagess.Text = ps.PageSize.ToString();
         if (!this.Page.IsPostBack)

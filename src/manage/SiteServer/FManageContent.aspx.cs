@@ -86,7 +86,7 @@ public partial class manage_SiteServer_FManageContent : System.Web.UI.Page
         Bind(dt);
     }
 
-    private void Bind(System.Data.DataTable dd)
+    private void Bind(System.Data.DataTable dt)
     {
         int CurrentPages;
         if (Request.Form["DropDownList1"] != null)
@@ -98,7 +98,6 @@ public partial class manage_SiteServer_FManageContent : System.Web.UI.Page
             CurrentPages = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
         if (CurrentPages <= 0) { CurrentPages = 1; }
-        System.Data.DataTable dt = dd;
         PagedDataSource pg = new PagedDataSource();
         pg.DataSource = dt.DefaultView;
         //允许使用分页

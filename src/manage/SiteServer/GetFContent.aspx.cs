@@ -31,7 +31,7 @@ public partial class manage_SiteServer_GetFContent : System.Web.UI.Page
         DataTable dt = bu.FSelectAll(1,2);
         Bind(dt);
     }
-    private void Bind(DataTable dd)
+    private void Bind(DataTable dt)
     {
         int currentpage;
         if (Request.Form["DropDownList1"] != null)
@@ -46,7 +46,6 @@ public partial class manage_SiteServer_GetFContent : System.Web.UI.Page
         {
             currentpage = 1;
         }
-        DataTable dt = dd;
         PagedDataSource objPage = new PagedDataSource();
         objPage.DataSource = dt.DefaultView;
         objPage.AllowPaging = true;
@@ -60,7 +59,6 @@ public partial class manage_SiteServer_GetFContent : System.Web.UI.Page
         int pagest = objPage.PageCount;
         int nextpst = currentpage - 1;//跳到上一页
         int downpst = currentpage + 1;//跳到下一页
-        int endpst = pagest;//跳到尾页
         if (pagest <= currentpage)
         {
             downpst = pagest;
@@ -81,7 +79,7 @@ public partial class manage_SiteServer_GetFContent : System.Web.UI.Page
         Toppage.Text = "<a href=?Currentpage=0>首页</a>";
         Nextpage.Text = "<a href=?Currentpage=" + nextpst + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + downpst + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + endpst + ">尾页</a>";
+        Endpage.Text = "<a href=?Currentpage=" + pagest + ">尾页</a>";
         Nowpage.Text = currentpage.ToString();
         PageSize.Text = pagest.ToString();
         pagess.Text = objPage.PageSize.ToString();

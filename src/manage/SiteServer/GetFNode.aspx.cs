@@ -66,7 +66,7 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
         }
         return "<span style=\"color:red\">添加新节点</span>";
     }
-    private void Bind(List<M_Node> dd) {
+    private void Bind(List<M_Node> mn) {
         int CurrentPage = 0;
         if (this.Request.Form["DropDownList1"] != null)
         {
@@ -77,7 +77,6 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
             CurrentPage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
         if (CurrentPage <= 0) { CurrentPage = 1; }
-        List<M_Node> mn = dd;
         PagedDataSource pds = new PagedDataSource();
         pds.DataSource = mn;
         pds.AllowPaging = true;
@@ -91,8 +90,6 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
         int PageCount = pds.PageCount;
         int NextPage;
         int PageDownGo;
-        int EndPage;
-        int PageUpGo;
 
         NextPage = CurrentPage + 1;
         if (PageCount <= CurrentPage)
@@ -116,13 +113,10 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
             Nextpage.Enabled = true;
         }
 
-        EndPage = PageCount;
-        PageUpGo = NextPage;
-
         Toppage.Text = "<a href=?Currentpage=0&xID=" + HiddenXID.Value + ">首页</a>";
         Nextpage.Text = "<a href=?Currentpage=" + PageDownGo.ToString() + "&xID=" + HiddenXID.Value + ">上一页</a>";
-        Downpage.Text = "<a href=?Currentpage=" + PageUpGo.ToString() + "&xID=" + HiddenXID.Value + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + EndPage.ToString() + "&xID=" + HiddenXID.Value + ">尾页</a>";
+        Downpage.Text = "<a href=?Currentpage=" + NextPage.ToString() + "&xID=" + HiddenXID.Value + ">下一页</a>";
+        Endpage.Text = "<a href=?Currentpage=" + PageCount.ToString() + "&xID=" + HiddenXID.Value + ">尾页</a>";
 
         Nowpage.Text = CurrentPage.ToString();//当前页码
         PageSize.Text = PageCount.ToString();//总页面数

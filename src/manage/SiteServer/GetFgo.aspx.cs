@@ -72,7 +72,7 @@ public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
     {
         return DataConverter.CDate(ss).ToShortDateString();
     }
-    void Bind(DataTable dd)
+    void Bind(DataTable tab)
     {
        
         int CurrentPage;    //当前页
@@ -87,7 +87,6 @@ public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
         if (CurrentPage <= 0)
             CurrentPage = 1;
 
-        DataTable tab = dd;
         PagedDataSource objPds = new PagedDataSource();
         objPds.DataSource = tab.DefaultView;
         objPds.AllowPaging = true;
@@ -102,7 +101,6 @@ public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
         int CountPage = objPds.PageCount;   //总页数 
         int MovNext = CurrentPage - 1;  //上一页
         int MovPrevious = CurrentPage + 1; //下一页
-        int EndPage = CountPage;    //尾页
         //设置前一页和后一页按纽是否可用
         if (CountPage <= CurrentPage)
         {
@@ -126,7 +124,7 @@ public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
         Toppage.Text = "<a href=?Currentpage=0>首页</a>";
         Nextpage.Text = "<a href=?Currentpage=" + MovNext + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + MovPrevious + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + EndPage + ">尾页</a>";
+        Endpage.Text = "<a href=?Currentpage=" + CountPage + ">尾页</a>";
         Nowpage.Text = CurrentPage.ToString();  //当前页
         PageSize.Text = CountPage.ToString();   //总页数
         pagess.Text = objPds.PageSize.ToString();   //记录条数
@@ -143,16 +141,11 @@ public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
 
     protected void Button3_Click1(object sender, EventArgs e)
     {
-        SiteContent sc = new SiteContent();
-        string strIDs;
-
-        strIDs = Request.Form["Item"];
-        string[] arrStr;
-        arrStr = (strIDs ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+        string strIDs = Request.Form["Item"];
+        string[] arrStr = (strIDs ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         if (arrStr.Length > 0)
         {
-            int i;
-            for (i = 0; i < arrStr.Length; i++)
+            for (int i = 0; i < arrStr.Length; i++)
             {
                 bsx.GetSelect(DataConverter.CLng(arrStr[i]));
             }

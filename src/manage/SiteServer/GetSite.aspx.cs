@@ -36,7 +36,7 @@ public partial class manage_SiteServer_GetSite : System.Web.UI.Page {
         badmin.CheckIsLogin();
 
         if (Request.QueryString["ID"] != null) {
-            msp=bsp.GetSelect(DataConverter.CLng(Request.QueryString["ID"].ToString()));
+            msp=bsp.GetSelect(DataConverter.CLng(Request.QueryString["ID"]));
             msc = bsc.GetSelect(msp.S_ID);
             SiteName = msc.SiteName;
             SiteNum = msp.SiteAccount;

@@ -63,13 +63,13 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["SID"]))
                 {
-                    xml = this.sn.AccessNode(DataConverter.CLng(Request.QueryString["SID"].ToString()));
+                    xml = this.sn.AccessNode(DataConverter.CLng(Request.QueryString["SID"]));
                 }
                 if (xml.IndexOf("<xml>") > -1)
                 {
                     xml = xml.Substring(xml.IndexOf("<xml>"), xml.LastIndexOf("</xml>") + 6 - xml.IndexOf("<xml>"));
                     Session["nodeXml"] = xml;
-                    Session["SID"] = Request.QueryString["SID"].ToString();
+                    Session["SID"] = Request.QueryString["SID"];
                 }
             }
             else
@@ -77,7 +77,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                 xml = Session["nodeXml"].ToString();
             }
 
-            string str = string.IsNullOrEmpty(Request.QueryString["nodeid"]) ? "0" : Request.QueryString["nodeid"].ToString();
+            string str = string.IsNullOrEmpty(Request.QueryString["nodeid"]) ? "0" : Request.QueryString["nodeid"];
             if (str != "0") 
             {
                int IsMain= DataConverter.CLng(Request.QueryString["IsMain"]);
@@ -127,7 +127,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                         for (int x = 0; x < modelid.Length; x++)
                         {
                             string str = sm.OutModel(DataConverter.CLng(modelid[x]));
-                            string strC = sm.ALLModelInfo(DataConverter.CLng(Session["SID"].ToString()), DataConverter.CLng(DataConverter.CLng(modelid[x])));
+                            string strC = sm.ALLModelInfo(DataConverter.CLng(Session["SID"].ToString()), DataConverter.CLng(modelid[x]));
                             strC = strC.Substring(strC.IndexOf("<Model>"), strC.LastIndexOf("</Model>") + 8 - strC.IndexOf("<Model>"));
                             if (sm.MainAndChild(str, strC) == "0")
                             {
@@ -237,8 +237,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         }
         if(commandname=="up")
         {
-            string tt = com;
-            string[] ss = tt.Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] ss = com.Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             if (ss.Length == 2)
             {
                 string strC = sm.ALLModelInfo(DataConverter.CLng(Session["SID"].ToString()), DataConverter.CLng(ss[0]));
@@ -314,13 +313,11 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         Allnum.Text = rowcount.ToString();
 
         //分页导航
-        int pagest = pagecount;
         int nextpst = pagesize - 1;//跳到下一页数，上一页
         int downpst = pagesize + 1;//跳下一页像下一页数
-        int d = pagecount;
-        if (pagest <= pagesize)
+        if (pagecount <= pagesize)
         {
-            downpst = pagest;
+            downpst = pagecount;
             Downpage.Enabled = false;
         }
         else
@@ -339,7 +336,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         Toppage.Text = "<a href=?Currentpage=1&nodeid=" + nodeParam + ">首页</a>";
         Nextpage.Text = "<a href=?Currentpage=" + nextpst + "&nodeid=" + nodeParam + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + downpst + "&nodeid=" + nodeParam + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + d + "&nodeid=" + nodeParam + ">尾页</a>";
+        Endpage.Text = "<a href=?Currentpage=" + pagecount + "&nodeid=" + nodeParam + ">尾页</a>";
         Nowpage.Text = pagesize.ToString();
         PageSize.Text = pagecount.ToString();
         pagess.Text = "15";
@@ -453,7 +450,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
             else {
                 tn.Text = HttpUtility.HtmlEncode(nodename);}
             tn.NavigateUrl = "?nodeid=" + nodeid + "&IsMain=" + isx + "&IsModel=" + ismodel + "&IsNewModel=" + isnewmodel;
-            Nds.Add((tn));//添加一个节点
+            Nds.Add(tn);//添加一个节点
         }
     }
     protected void tvNav_TreeNodeCheckChanged(object sender, TreeNodeEventArgs e)
@@ -466,7 +463,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Response.Redirect("SiteGet.aspx?Currentpage="+DropDownList1.SelectedValue.ToString()+"&nodeid="+NodeParam());
+        Response.Redirect("SiteGet.aspx?Currentpage="+DropDownList1.SelectedValue+"&nodeid="+NodeParam());
     }
     protected void gvCard_ItemCommand(object source, RepeaterCommandEventArgs e)
     {

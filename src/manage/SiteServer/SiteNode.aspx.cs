@@ -86,10 +86,8 @@ public partial class manage_SiteServer_SiteNode : System.Web.UI.Page
                         NodeName = xx.InnerText;
                         break;
                     case "Depth":
-                        int Depth= DataConverter.CLng(xx.InnerText);
                         break;
                     case "ParentID":
-                        int ParentID= DataConverter.CLng(xx.InnerText);
                         break;
                     case "ContentModel":
                         if (xx.InnerText == "false")
@@ -101,10 +99,8 @@ public partial class manage_SiteServer_SiteNode : System.Web.UI.Page
 
                 }
             }//End for each
-            string ss = "";
             string encodedNodeID = HttpUtility.HtmlEncode(NodeID);
-            string[] str = new string[8] { ss, "<input name=\"Item\" id=\"Item_", encodedNodeID, "\" type=\"checkbox\"  ", ramp, " value=\"", encodedNodeID, "\"><img src=\"/Images/TreeLineImages/plus.gif\" border=\"0\" />" };
-                ss = string.Concat(str);
+            string ss = "<input name=\"Item\" id=\"Item_" + encodedNodeID + "\" type=\"checkbox\"  " + ramp + " value=\"" + encodedNodeID + "\"><img src=\"/Images/TreeLineImages/plus.gif\" border=\"0\" />";
                 ss = ss + "<span>" + HttpUtility.HtmlEncode(NodeName) + "</span>";
                 nodc.Value = NodeID;
                 nodc.Text = ss;

@@ -73,8 +73,7 @@ public partial class manage_SiteServer_SiteNodeTree : System.Web.UI.Page
                 }
             }
             {
-                string s = "";
-                s = s + "<input name=\"Item\" id=\"Item_" + nn + "\" type=\"checkbox\" onclick=\"SetNodeSelect('Item_" + nn + "','" + nn + "')\"  value=\"" + nn + "\"><img src=\"/Images/TreeLineImages/plus.gif\" border=\"0\" />";
+                string s = "<input name=\"Item\" id=\"Item_" + nn + "\" type=\"checkbox\" onclick=\"SetNodeSelect('Item_" + nn + "','" + nn + "')\"  value=\"" + nn + "\"><img src=\"/Images/TreeLineImages/plus.gif\" border=\"0\" />";
                 s = s + "<span>" + System.Web.HttpUtility.HtmlEncode(nt) + "</span>";
                 tn.Text = s;
                 Nds.Add(tn);

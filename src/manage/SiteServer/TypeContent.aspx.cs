@@ -43,10 +43,10 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
         string txt = "";
         if (Page.IsPostBack == false)
         {
-            String nodeId = string.IsNullOrEmpty(Request.QueryString["Fid"]) ? "0" : Request.QueryString["Fid"].ToString();
+            String nodeId = string.IsNullOrEmpty(Request.QueryString["Fid"]) ? "0" : Request.QueryString["Fid"];
             if (nodeId!="0")
             {
-                string type = string.IsNullOrEmpty(Request.QueryString["type"]) ? "0" : Request.QueryString["type"].ToString();
+                string type = string.IsNullOrEmpty(Request.QueryString["type"]) ? "0" : Request.QueryString["type"];
                 switch (type)
                 {
                     case "3":
@@ -131,14 +131,12 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
         gvCard.DataSource = dd;
         gvCard.DataBind();
         Allnum.Text = rowcount.ToString();
-        int PageCount = pagecount;
-
         int Previouspage = pagesize - 1;
         int nextPageNum = pagesize + 1;
 
-        if (PageCount <= pagesize)
+        if (pagecount <= pagesize)
         {
-            nextPageNum = PageCount;
+            nextPageNum = pagecount;
             Downpage.Enabled = false;
         }
         else
@@ -163,7 +161,7 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
         //下页 
         Downpage.Text = "<a href=?Currentpage=" + nextPageNum + "&Fid=" + fidParam + "&type=" + typeParam + ">下一页</a>"; ;
         //尾页 
-        Endpage.Text = "<a href=?Currentpage=" + PageCount + "&Fid=" + fidParam + "&type=" + typeParam + ">尾页</a>"; ;
+        Endpage.Text = "<a href=?Currentpage=" + pagecount + "&Fid=" + fidParam + "&type=" + typeParam + ">尾页</a>"; ;
         Nowpage.Text = pagesize.ToString();
         PageSize.Text = pagecount.ToString();
         pagess.Text = "15";
@@ -177,7 +175,7 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Response.Redirect("TypeContent.aspx?Currentpage=" + DropDownList1.SelectedValue.ToString() + "&Fid=" + HiddenNodeID.Value + "&type=" + HiddenType.Value);
+        Response.Redirect("TypeContent.aspx?Currentpage=" + DropDownList1.SelectedValue + "&Fid=" + HiddenNodeID.Value + "&type=" + HiddenType.Value);
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
