@@ -158,7 +158,7 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
         Endpage.Text = "<a href=?Currentpage=" + pagecount + ">尾页</a>";
         Nowpage.Text = pagesize.ToString();
         PageSize.Text = pagecount.ToString();
-        pagess.Text = "15";
+        pagess.Text = SiteHelper.PageSize.ToString();
         if (!this.Page.IsPostBack)
         {
             for (int j = 1; j <= pagecount; j++)

@@ -135,11 +135,11 @@ public partial class manage_SiteServer_FManageContent : System.Web.UI.Page
         //首页 
         Toppage.Text = "<a href=?Currentpage=0&fid=" + HiddenFID.Value + ">首页</a>";
         //上页 
-        Nextpage.Text = "<a href=?Currentpage=" + Previouspage + "&fid=" + HiddenFID.Value + ">上一页</a>"; ;
+        Nextpage.Text = "<a href=?Currentpage=" + Previouspage + "&fid=" + HiddenFID.Value + ">上一页</a>";
         //下页 
-        Downpage.Text = "<a href=?Currentpage=" + nextPageNum + "&fid=" + HiddenFID.Value + ">下一页</a>"; ;
+        Downpage.Text = "<a href=?Currentpage=" + nextPageNum + "&fid=" + HiddenFID.Value + ">下一页</a>";
         //尾页 
-        Endpage.Text = "<a href=?Currentpage=" + PageCount + "&fid=" + HiddenFID.Value + ">尾页</a>"; ;
+        Endpage.Text = "<a href=?Currentpage=" + PageCount + "&fid=" + HiddenFID.Value + ">尾页</a>";
         Nowpage.Text = CurrentPages.ToString();
         PageSize.Text = PageCount.ToString();
         pagess.Text = pg.PageSize.ToString();

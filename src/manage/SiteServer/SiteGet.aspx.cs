@@ -339,7 +339,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         Endpage.Text = "<a href=?Currentpage=" + pagecount + "&nodeid=" + nodeParam + ">尾页</a>";
         Nowpage.Text = pagesize.ToString();
         PageSize.Text = pagecount.ToString();
-        pagess.Text = "15";
+        pagess.Text = SiteHelper.PageSize.ToString();
 
         if (!this.Page.IsPostBack)
         {

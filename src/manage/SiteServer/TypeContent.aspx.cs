@@ -157,14 +157,14 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
         string typeParam = System.Web.HttpUtility.UrlEncode(HiddenType.Value);
         Toppage.Text = "<a href=?Currentpage=1" + "&Fid=" + fidParam + "&type=" + typeParam + ">首页</a>";
         //上页 
-        Nextpage.Text = "<a href=?Currentpage=" + Previouspage + "&Fid=" + fidParam + "&type=" + typeParam + ">上一页</a>"; ;
+        Nextpage.Text = "<a href=?Currentpage=" + Previouspage + "&Fid=" + fidParam + "&type=" + typeParam + ">上一页</a>";
         //下页 
-        Downpage.Text = "<a href=?Currentpage=" + nextPageNum + "&Fid=" + fidParam + "&type=" + typeParam + ">下一页</a>"; ;
+        Downpage.Text = "<a href=?Currentpage=" + nextPageNum + "&Fid=" + fidParam + "&type=" + typeParam + ">下一页</a>";
         //尾页 
-        Endpage.Text = "<a href=?Currentpage=" + pagecount + "&Fid=" + fidParam + "&type=" + typeParam + ">尾页</a>"; ;
+        Endpage.Text = "<a href=?Currentpage=" + pagecount + "&Fid=" + fidParam + "&type=" + typeParam + ">尾页</a>";
         Nowpage.Text = pagesize.ToString();
         PageSize.Text = pagecount.ToString();
-        pagess.Text = "15";
+        pagess.Text = SiteHelper.PageSize.ToString();
         if (!Page.IsPostBack)
         {
             for (int i = 1; i <= pagecount; i++)
