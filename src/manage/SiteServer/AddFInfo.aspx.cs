@@ -54,8 +54,8 @@ public partial class manage_SiteServer_AddFInfo : System.Web.UI.Page
         {
             for (int i = 0; i < ListBox2.Items.Count; i++)
             {
-                int Fids=DataConverter.CLng(ListBox2.Items[i].Value);
-                M_Program Model = bs.GetSelect(Fids);
+                int fid=DataConverter.CLng(ListBox2.Items[i].Value);
+                M_Program Model = bs.GetSelect(fid);
                 if (string.IsNullOrEmpty(Model.ArticleS))
                 {
                     Model.ArticleS = tx_gids.Text;

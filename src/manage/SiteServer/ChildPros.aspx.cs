@@ -76,7 +76,7 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
         if (mXnl.Count>0)
         {
             int pagecount = 0;//总页数
-            int pagesize = 0;//每页数
+            int currentpage = 0;//当前页
             int rowcount = 0;//总条数
             foreach (XmlNode CT in mXnl)
                 {
@@ -94,7 +94,7 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
                                     pagecount=DataConverter.CLng(xn.FirstChild.InnerText);
                                     break;
                                 case "pageszie":
-                                    pagesize = DataConverter.CLng(xn.FirstChild.InnerText);
+                                    currentpage = DataConverter.CLng(xn.FirstChild.InnerText);
                                     break;
                                 case"Program":
                                     if (CT.HasChildNodes)
@@ -123,29 +123,29 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
                         }
                     }
                 }
-            Bind(dt,rowcount,pagecount,pagesize);
+            Bind(dt,rowcount,pagecount,currentpage);
         }
         
     }
-    void Bind(DataTable dd,int rowcount,int pagecount,int pagesize)
+    void Bind(DataTable dd,int rowcount,int pagecount,int currentpage)
     {
         gvCard.DataSource=dd;
         gvCard.DataBind();
         Allnum.Text = rowcount.ToString();
-        int a = pagesize - 1;
-        int b = pagesize + 1;
-        if (pagecount <= pagesize)//总页数
+        int Previouspage = currentpage - 1;
+        int nextPageNum = currentpage + 1;
+        if (pagecount <= currentpage)//总页数
         {
-            b = pagecount;
+            nextPageNum = pagecount;
             Downpage.Enabled = false;
         }
         else
         {
             Downpage.Enabled = true;
         }
-        if (a <= 0)
+        if (Previouspage <= 0)
         {
-            a = 1;
+            Previouspage = 1;
             Nextpage.Enabled = false;
         }
         else
@@ -153,10 +153,10 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
             Nextpage.Enabled = true;
         }
         Toppage.Text = "<a href=?Currentpage=1>首页</a>";
-        Nextpage.Text = "<a href=?Currentpage=" + a.ToString() + ">上一页</a>";
-        Downpage.Text = "<a href=?Currentpage=" + b.ToString() + ">下一页</a>";
+        Nextpage.Text = "<a href=?Currentpage=" + Previouspage.ToString() + ">上一页</a>";
+        Downpage.Text = "<a href=?Currentpage=" + nextPageNum.ToString() + ">下一页</a>";
         Endpage.Text = "<a href=?Currentpage=" + pagecount + ">尾页</a>";
-        Nowpage.Text = pagesize.ToString();
+        Nowpage.Text = currentpage.ToString();
         PageSize.Text = pagecount.ToString();
         pagess.Text = SiteHelper.PageSize.ToString();
         if (!this.Page.IsPostBack)
@@ -179,8 +179,8 @@ public partial class manage_SiteServer_ChildPros : System.Web.UI.Page
         if (!string.IsNullOrEmpty(ss))
         {
             SiteUser su = new SiteUser();
-            string SIDS = su.GetID(EvreTix.Components.SiteConfig.SiteOption.SiteLicense);
-            sp.AccessProgramIDS("0", ss, 0, DataConverter.CLng(SIDS));
+            string sid = su.GetID(EvreTix.Components.SiteConfig.SiteOption.SiteLicense);
+            sp.AccessProgramIDS("0", ss, 0, DataConverter.CLng(sid));
         }
     }
 

@@ -73,42 +73,42 @@ public partial class manage_SiteServer_FManage : System.Web.UI.Page
     }
     void Bind(DataTable dt)
     {
-        int i;
+        int currentpage;
         if (Request.Form["DropDownList1"] != null)
         {
-            i = System.Convert.ToInt32(Request.Form["DropDownList1"]);
+            currentpage = System.Convert.ToInt32(Request.Form["DropDownList1"]);
         }
         else
         {
-            i = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
+            currentpage = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
-        if (i <= 0)
+        if (currentpage <= 0)
         {
-            i = 1;
+            currentpage = 1;
         }
         PagedDataSource ps = new PagedDataSource();
         ps.DataSource = dt.DefaultView;
         ps.AllowPaging = true;
         ps.PageSize = 20;
-        ps.CurrentPageIndex = i - 1;
+        ps.CurrentPageIndex = currentpage - 1;
         gvCard.DataSource = ps;
         gvCard.DataBind();
         Allnum.Text = dt.DefaultView.Count.ToString();
         int pagecount = ps.PageCount;
-        int a = i - 1;
-        int b = i + 1;
-        if (pagecount <= i)//总页数
+        int Previouspage = currentpage - 1;
+        int nextPageNum = currentpage + 1;
+        if (pagecount <= currentpage)//总页数
         {
-            b = pagecount;
+            nextPageNum = pagecount;
             Downpage.Enabled = false;
         }
         else
         {
             Downpage.Enabled = true;
         }
-        if (a <= 0)
+        if (Previouspage <= 0)
         {
-            a = 0;
+            Previouspage = 0;
             Nextpage.Enabled = false;
         }
         else
@@ -116,10 +116,10 @@ public partial class manage_SiteServer_FManage : System.Web.UI.Page
             Nextpage.Enabled = true;
         }
         Toppage.Text = "<a href=?Currentpage=0>首页</a>";
-        Nextpage.Text = "<a href=?Currentpage=" + a + ">上一页</a>";
-        Downpage.Text = "<a href=?Currentpage=" + b + ">下一页</a>";
+        Nextpage.Text = "<a href=?Currentpage=" + Previouspage + ">上一页</a>";
+        Downpage.Text = "<a href=?Currentpage=" + nextPageNum + ">下一页</a>";
         Endpage.Text = "<a href=?Currentpage=" + pagecount + ">尾页</a>";
-        Nowpage.Text = i.ToString();
+        Nowpage.Text = currentpage.ToString();
         PageSize.Text = pagecount.ToString();
         pagess.Text = ps.PageSize.ToString();
         if (!this.Page.IsPostBack)

@@ -130,7 +130,7 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
         }
     }
     protected void Button3_Click1(object sender, EventArgs e) {
-        string ss = "OK";
+        string result = "OK";
         M_SiteInfoXMl msx = bsx.GetSelect(DataConverter.CLng(HiddenXID.Value));
         List<M_Node> dd = sn.oneNode(msx.Xcontent);
         for (int i = 0; i < dd.Count; i++) {
@@ -172,25 +172,25 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                             {
                                 for (int s = 0; s < dd[i].ModelInfo[a].ModelField.Count; s++)
                                 {
-                                    M_ModelField zedsd = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
-                                    if (zedsd.FieldID > 0)
+                                    M_ModelField field = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
+                                    if (field.FieldID > 0)
                                     {
                                         dd[i].ModelInfo[a].ModelField[s].ModelID = mmm.ModelID;
-                                        zedsd = changeM_ModelField(zedsd, dd[i].ModelInfo[a].ModelField[s], 1);
-                                        bf.Update(zedsd);
+                                        field = changeM_ModelField(field, dd[i].ModelInfo[a].ModelField[s], 1);
+                                        bf.Update(field);
                                     }
                                     else
                                     {
                                         dd[i].ModelInfo[a].ModelField[s].ModelID = mmm.ModelID;
-                                        zedsd = changeM_ModelField(zedsd, dd[i].ModelInfo[a].ModelField[s], 0);
+                                        field = changeM_ModelField(field, dd[i].ModelInfo[a].ModelField[s], 0);
                                         //==先判断数据库有没有相应的的字段名,没有添加，相应的更新
                                         if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                         {
-                                            bf.Update(zedsd);
+                                            bf.Update(field);
                                         }
                                         else
                                         {
-                                            bf.Add(zedsd);
+                                            bf.Add(field);
                                         }
                                     }
                                 }
@@ -237,16 +237,16 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                     {
                                         for (int s = 0; s < dd[i].ModelInfo[a].ModelField.Count; s++)
                                         {
-                                            M_ModelField zedsd = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
+                                            M_ModelField field = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
                                             dd[i].ModelInfo[a].ModelField[s].ModelID = bm.GetMaxModelID();
-                                            zedsd = dd[i].ModelInfo[a].ModelField[s];
+                                            field = dd[i].ModelInfo[a].ModelField[s];
                                             if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                             {
-                                                bf.Update(zedsd);
+                                                bf.Update(field);
                                             }
                                             else
                                             {
-                                                bf.Add(zedsd);
+                                                bf.Add(field);
                                             }
                                         }
                                     }
@@ -254,7 +254,7 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                             }
                             catch
                             {
-                                ss = "Model";
+                                result = "Model";
                             }
                         }
                     }
@@ -299,25 +299,25 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                             {
                                 for (int s = 0; s < dd[i].ModelInfo[a].ModelField.Count; s++)
                                 {
-                                    M_ModelField zedsd = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
-                                    if (zedsd.FieldID > 0)
+                                    M_ModelField field = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
+                                    if (field.FieldID > 0)
                                     {
                                         dd[i].ModelInfo[a].ModelField[s].ModelID = mmm.ModelID;
-                                        zedsd = changeM_ModelField(zedsd, dd[i].ModelInfo[a].ModelField[s], 1);
-                                        bf.Update(zedsd);
+                                        field = changeM_ModelField(field, dd[i].ModelInfo[a].ModelField[s], 1);
+                                        bf.Update(field);
                                     }
                                     else
                                     {
                                         dd[i].ModelInfo[a].ModelField[s].ModelID = mmm.ModelID;
-                                        zedsd = changeM_ModelField(zedsd, dd[i].ModelInfo[a].ModelField[s], 0);
+                                        field = changeM_ModelField(field, dd[i].ModelInfo[a].ModelField[s], 0);
                                         //==先判断数据库有没有相应的的字段名,没有添加，相应的更新
                                         if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                         {
-                                            bf.Update(zedsd);
+                                            bf.Update(field);
                                         }
                                         else
                                         {
-                                            bf.Add(zedsd);
+                                            bf.Add(field);
                                         }
                                     }
                                 }
@@ -365,16 +365,16 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                     {
                                         for (int s = 0; s < dd[i].ModelInfo[a].ModelField.Count; s++)
                                         {
-                                            M_ModelField zedsd = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
+                                            M_ModelField field = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
                                             dd[i].ModelInfo[a].ModelField[s].ModelID = bm.GetMaxModelID();
-                                            zedsd = dd[i].ModelInfo[a].ModelField[s];
+                                            field = dd[i].ModelInfo[a].ModelField[s];
                                             if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                             {
-                                                bf.Update(zedsd);
+                                                bf.Update(field);
                                             }
                                             else
                                             {
-                                                bf.Add(zedsd);
+                                                bf.Add(field);
                                             }
                                         }
                                     }
@@ -382,7 +382,7 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                             }
                             catch
                             {
-                                ss = "Model";
+                                result = "Model";
                             }
                         }
                     }
@@ -404,7 +404,7 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                 }
             }
         }
-        switch (ss) {
+        switch (result) {
             case "OK":
                 function.JsAlert("同步成功", "GetF.aspx");
                 break;

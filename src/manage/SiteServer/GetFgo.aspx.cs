@@ -22,12 +22,12 @@ public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
         badmin.CheckIsLogin();
         if (!IsPostBack)
         {
-            int strFID= Request.QueryString["FID"] == null ? 0 : DataConverter.CLng(Request.QueryString["FID"]);
-            if (strFID == 0)
+            int fid= Request.QueryString["FID"] == null ? 0 : DataConverter.CLng(Request.QueryString["FID"]);
+            if (fid == 0)
             {
                 function.WriteErrMsg("缺少参数");
             }
-            DataTable dw = bsx.SelectFID(strFID);
+            DataTable dw = bsx.SelectFID(fid);
             if (dw.Rows.Count > 0)
             {
                 Bind(dw);
@@ -99,21 +99,21 @@ public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
 
 
         int CountPage = objPds.PageCount;   //总页数 
-        int MovNext = CurrentPage - 1;  //上一页
-        int MovPrevious = CurrentPage + 1; //下一页
+        int MovPrevious = CurrentPage - 1;  //上一页
+        int MovNext = CurrentPage + 1; //下一页
         //设置前一页和后一页按纽是否可用
         if (CountPage <= CurrentPage)
         {
-            MovPrevious = CountPage;
+            MovNext = CountPage;
             Downpage.Enabled = false;
         }
         else
         {
             Downpage.Enabled = true;
         }
-        if (MovNext <= 0)
+        if (MovPrevious <= 0)
         {
-            MovNext = 0;
+            MovPrevious = 0;
             Nextpage.Enabled = false;
         }
         else
@@ -122,8 +122,8 @@ public partial class manage_SiteServer_GetFgo : System.Web.UI.Page
         }
 
         Toppage.Text = "<a href=?Currentpage=0>首页</a>";
-        Nextpage.Text = "<a href=?Currentpage=" + MovNext + ">上一页</a>";
-        Downpage.Text = "<a href=?Currentpage=" + MovPrevious + ">下一页</a>";
+        Nextpage.Text = "<a href=?Currentpage=" + MovPrevious + ">上一页</a>";
+        Downpage.Text = "<a href=?Currentpage=" + MovNext + ">下一页</a>";
         Endpage.Text = "<a href=?Currentpage=" + CountPage + ">尾页</a>";
         Nowpage.Text = CurrentPage.ToString();  //当前页
         PageSize.Text = CountPage.ToString();   //总页数

@@ -269,7 +269,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         {
             int rowcount = 0;
             int pagecount = 0;
-            int pagesize = 0;
+            int currentpage = 0;
 
 
             foreach (XmlNode xn2 in xn)
@@ -292,12 +292,12 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
                     pagecount = DataConverter.CLng(xn2.InnerText); break;
                  case "pageszie":
                     //当前页数
-                    pagesize = DataConverter.CLng(xn2.InnerText); break;
+                    currentpage = DataConverter.CLng(xn2.InnerText); break;
                  default: break;
             }
         }
     
-            Bind(dt, rowcount, pagecount, pagesize);
+            Bind(dt, rowcount, pagecount, currentpage);
         
         }
         
@@ -305,17 +305,17 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
     /// <param name="dd">所有数据</param>
     /// <param name="rowcount">记录总数</param>
     /// <param name="pagecount">总页数</param>
-    /// <param name="pagesize">当前页数</param>
-    private void Bind(DataTable dd, int rowcount, int pagecount, int pagesize)
+    /// <param name="currentpage">当前页数</param>
+    private void Bind(DataTable dd, int rowcount, int pagecount, int currentpage)
     {
         gvCard.DataSource = dd;
         gvCard.DataBind();
         Allnum.Text = rowcount.ToString();
 
         //分页导航
-        int nextpst = pagesize - 1;//跳到下一页数，上一页
-        int downpst = pagesize + 1;//跳下一页像下一页数
-        if (pagecount <= pagesize)
+        int nextpst = currentpage - 1;//跳到下一页数，上一页
+        int downpst = currentpage + 1;//跳下一页像下一页数
+        if (pagecount <= currentpage)
         {
             downpst = pagecount;
             Downpage.Enabled = false;
@@ -337,7 +337,7 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         Nextpage.Text = "<a href=?Currentpage=" + nextpst + "&nodeid=" + nodeParam + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + downpst + "&nodeid=" + nodeParam + ">下一页</a>";
         Endpage.Text = "<a href=?Currentpage=" + pagecount + "&nodeid=" + nodeParam + ">尾页</a>";
-        Nowpage.Text = pagesize.ToString();
+        Nowpage.Text = currentpage.ToString();
         PageSize.Text = pagecount.ToString();
         pagess.Text = SiteHelper.PageSize.ToString();
 

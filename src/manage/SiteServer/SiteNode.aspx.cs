@@ -26,13 +26,13 @@ public partial class manage_SiteServer_SiteNode : System.Web.UI.Page
         B_Admin badmin = new B_Admin();
         badmin.CheckIsLogin();
 
-        string a = sn.AccessNode(DataConverter.CLng(Request.QueryString["SID"].ToString()));
-        if (a.IndexOf("<xml>") > -1)
+        string xml = sn.AccessNode(DataConverter.CLng(Request.QueryString["SID"].ToString()));
+        if (xml.IndexOf("<xml>") > -1)
         {
-            a = a.Substring(a.IndexOf("<xml>"), a.LastIndexOf("</xml>") + 6 - a.IndexOf("<xml>"));
+            xml = xml.Substring(xml.IndexOf("<xml>"), xml.LastIndexOf("</xml>") + 6 - xml.IndexOf("<xml>"));
             XmlDocument xd = new XmlDocument();
             xd.XmlResolver = null;
-            xd.LoadXml(a);
+            xd.LoadXml(xml);
             TreeNode tn = new TreeNode();
             tvNav.Attributes.Add("onclick", "postBackByObject()");
             XmlNode xn= xd.SelectSingleNode("//Node");
@@ -73,7 +73,7 @@ public partial class manage_SiteServer_SiteNode : System.Web.UI.Page
         {
             string NodeID = "";
             string NodeName = "";
-            string ramp = "";
+            string disabled = "";
             XmlNodeList xnList = xn.ChildNodes;
             foreach (XmlNode xx in xnList)
             {
@@ -91,7 +91,7 @@ public partial class manage_SiteServer_SiteNode : System.Web.UI.Page
                         break;
                     case "ContentModel":
                         if (xx.InnerText == "false")
-                            ramp="disabled=\"disabled\"  ";
+                            disabled="disabled=\"disabled\"  ";
                         break;
                     case "Node":
                         treeNode(nodc.ChildNodes, xx);
@@ -100,7 +100,7 @@ public partial class manage_SiteServer_SiteNode : System.Web.UI.Page
                 }
             }//End for each
             string encodedNodeID = HttpUtility.HtmlEncode(NodeID);
-            string ss = "<input name=\"Item\" id=\"Item_" + encodedNodeID + "\" type=\"checkbox\"  " + ramp + " value=\"" + encodedNodeID + "\"><img src=\"/Images/TreeLineImages/plus.gif\" border=\"0\" />";
+            string ss = "<input name=\"Item\" id=\"Item_" + encodedNodeID + "\" type=\"checkbox\"  " + disabled + " value=\"" + encodedNodeID + "\"><img src=\"/Images/TreeLineImages/plus.gif\" border=\"0\" />";
                 ss = ss + "<span>" + HttpUtility.HtmlEncode(NodeName) + "</span>";
                 nodc.Value = NodeID;
                 nodc.Text = ss;

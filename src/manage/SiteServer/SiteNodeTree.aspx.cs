@@ -52,18 +52,18 @@ public partial class manage_SiteServer_SiteNodeTree : System.Web.UI.Page
         System.Web.UI.WebControls.TreeNode tn = new System.Web.UI.WebControls.TreeNode();
         if (xn.HasChildNodes)
         {
-            string nn = "";
-            string nt = "";
+            string nodeid = "";
+            string nodename = "";
             System.Xml.XmlNodeList xnl = xn.ChildNodes;
             foreach (System.Xml.XmlNode node in xnl)
             {
                 switch (node.Name)
                 {
                     case "NodeID":
-                        nn = node.InnerText;
+                        nodeid = node.InnerText;
                         break;
                     case "NodeName":
-                        nt = node.InnerText;
+                        nodename = node.InnerText;
                         break;
                     case "Node":
                         treeNode(tn.ChildNodes, node);
@@ -73,8 +73,8 @@ public partial class manage_SiteServer_SiteNodeTree : System.Web.UI.Page
                 }
             }
             {
-                string s = "<input name=\"Item\" id=\"Item_" + nn + "\" type=\"checkbox\" onclick=\"SetNodeSelect('Item_" + nn + "','" + nn + "')\"  value=\"" + nn + "\"><img src=\"/Images/TreeLineImages/plus.gif\" border=\"0\" />";
-                s = s + "<span>" + System.Web.HttpUtility.HtmlEncode(nt) + "</span>";
+                string s = "<input name=\"Item\" id=\"Item_" + nodeid + "\" type=\"checkbox\" onclick=\"SetNodeSelect('Item_" + nodeid + "','" + nodeid + "')\"  value=\"" + nodeid + "\"><img src=\"/Images/TreeLineImages/plus.gif\" border=\"0\" />";
+                s = s + "<span>" + System.Web.HttpUtility.HtmlEncode(nodename) + "</span>";
                 tn.Text = s;
                 Nds.Add(tn);
             }

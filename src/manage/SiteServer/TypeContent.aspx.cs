@@ -43,8 +43,8 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
         string txt = "";
         if (Page.IsPostBack == false)
         {
-            String nodeId = string.IsNullOrEmpty(Request.QueryString["Fid"]) ? "0" : Request.QueryString["Fid"];
-            if (nodeId!="0")
+            String fid = string.IsNullOrEmpty(Request.QueryString["Fid"]) ? "0" : Request.QueryString["Fid"];
+            if (fid!="0")
             {
                 string type = string.IsNullOrEmpty(Request.QueryString["type"]) ? "0" : Request.QueryString["type"];
                 switch (type)
@@ -55,14 +55,14 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
                         break;
                     case "1":
                         LabelTxt.Text = "信息标题";
-                        txt = scon.AccessPleaseContent(0, DataConverter.CLng(nodeId), CurrentPage);
+                        txt = scon.AccessPleaseContent(0, DataConverter.CLng(fid), CurrentPage);
                         break;
                     case "2":
                         LabelTxt.Text = "节点名称";
-                        txt = sn.AccessPleaseNode(0, DataConverter.CLng(nodeId), CurrentPage);
+                        txt = sn.AccessPleaseNode(0, DataConverter.CLng(fid), CurrentPage);
                         break;
                 }
-                HiddenNodeID.Value = nodeId;
+                HiddenNodeID.Value = fid;
                 HiddenType.Value = type;
 
                 dataT(txt);
@@ -96,7 +96,7 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
         {
             int rowcount = 0;
             int pagecount = 0;
-            int pagesize = 0;
+            int currentpage = 0;
 
             foreach (System.Xml.XmlNode node in root)
             {
@@ -116,25 +116,25 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
                         pagecount = DataConverter.CLng(node.InnerText);
                         break;
                     case "pageszie":
-                        pagesize = DataConverter.CLng(node.InnerText);
+                        currentpage = DataConverter.CLng(node.InnerText);
                         break;
                     default:
                         break;
                 }
             }
-            Bind(dt, rowcount, pagecount, pagesize);
+            Bind(dt, rowcount, pagecount, currentpage);
         }
     }
 
-    private void Bind(DataTable dd, int rowcount, int pagecount, int pagesize)
+    private void Bind(DataTable dd, int rowcount, int pagecount, int currentpage)
     {
         gvCard.DataSource = dd;
         gvCard.DataBind();
         Allnum.Text = rowcount.ToString();
-        int Previouspage = pagesize - 1;
-        int nextPageNum = pagesize + 1;
+        int Previouspage = currentpage - 1;
+        int nextPageNum = currentpage + 1;
 
-        if (pagecount <= pagesize)
+        if (pagecount <= currentpage)
         {
             nextPageNum = pagecount;
             Downpage.Enabled = false;
@@ -162,7 +162,7 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
         Downpage.Text = "<a href=?Currentpage=" + nextPageNum + "&Fid=" + fidParam + "&type=" + typeParam + ">下一页</a>";
         //尾页 
         Endpage.Text = "<a href=?Currentpage=" + pagecount + "&Fid=" + fidParam + "&type=" + typeParam + ">尾页</a>";
-        Nowpage.Text = pagesize.ToString();
+        Nowpage.Text = currentpage.ToString();
         PageSize.Text = pagecount.ToString();
         pagess.Text = SiteHelper.PageSize.ToString();
         if (!Page.IsPostBack)
