@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 
 namespace EvreTix.Tests;
 
-/// <summary>Main station jobs: sub-sites, licences, programs and pulling from a sub-site.</summary>
+/// <summary>Main station pages: sub-sites, licences, programs and pulling from a sub-site.</summary>
 [Collection("instances")]
 public class MainStationTests(InstancesFixture fx)
 {

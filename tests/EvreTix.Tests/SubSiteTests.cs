@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 
 namespace EvreTix.Tests;
 
-/// <summary>Sub-site jobs: taking programs from the main station and applying them.</summary>
+/// <summary>Sub-site pages: taking programs from the main station and applying them.</summary>
 [Collection("instances")]
 public class SubSiteTests(InstancesFixture fx)
 {
