@@ -18,7 +18,6 @@ public partial class manage_SiteServer_FGuide : System.Web.UI.Page
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
         function.AccessRulo();
-        function.AccessRulo();
         B_Admin badmin = new B_Admin();
         badmin.CheckIsLogin();
         string rsstr="false";

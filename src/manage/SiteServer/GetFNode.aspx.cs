@@ -45,16 +45,16 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
         List<M_Node> dd = sn.oneNode(msx.Xcontent);
         Bind(dd);
     }
-    public string GetModelInfo(object xx) {
-        List<M_ModelInfo> mmi = (List<M_ModelInfo>)xx;
-        string zz = "";
-        if (mmi.Count>0)
+    public string GetModelInfo(object modelInfo) {
+        List<M_ModelInfo> models = (List<M_ModelInfo>)modelInfo;
+        string names = "";
+        if (models.Count>0)
         {
-            for (int i = 0; i < mmi.Count; i++)
+            for (int i = 0; i < models.Count; i++)
             {
-                zz = zz + (i + 1) + "." + mmi[i].ModelName + " ";
+                names = names + (i + 1) + "." + models[i].ModelName + " ";
             }
-            return zz;
+            return names;
         }
         return "未绑定模型";
     }
@@ -237,9 +237,8 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                     {
                                         for (int s = 0; s < dd[i].ModelInfo[a].ModelField.Count; s++)
                                         {
-                                            M_ModelField field = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
                                             dd[i].ModelInfo[a].ModelField[s].ModelID = bm.GetMaxModelID();
-                                            field = dd[i].ModelInfo[a].ModelField[s];
+                                            M_ModelField field = dd[i].ModelInfo[a].ModelField[s];
                                             if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                             {
                                                 bf.Update(field);
@@ -365,9 +364,8 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                     {
                                         for (int s = 0; s < dd[i].ModelInfo[a].ModelField.Count; s++)
                                         {
-                                            M_ModelField field = bf.GetModelByID(dd[i].ModelInfo[a].ModelField[s].ModelID.ToString(), dd[i].ModelInfo[a].ModelField[s].FieldID);
                                             dd[i].ModelInfo[a].ModelField[s].ModelID = bm.GetMaxModelID();
-                                            field = dd[i].ModelInfo[a].ModelField[s];
+                                            M_ModelField field = dd[i].ModelInfo[a].ModelField[s];
                                             if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                             {
                                                 bf.Update(field);

@@ -50,8 +50,7 @@ public partial class manage_SiteServer_GetSite : System.Web.UI.Page {
         }
     }
     protected string GetLicence(string pas,int type,string name, string pws,int sid) {
-        string re = "";
-        re = name + "|" + pws;
+        string re = name + "|" + pws;
         switch (type) {
             case 1:
                 Encrypttype = "Base64加密";

@@ -117,11 +117,11 @@ public partial class manage_SiteServer_SiteGet : System.Web.UI.Page
         if (!string.IsNullOrEmpty(Request.QueryString["nodeid"]))
         {
             #region 是否存在模型并可以添加
-            string s=  Request.QueryString["IsModel"];
+            string IsModel=  Request.QueryString["IsModel"];
             string IsNewModel = Request.QueryString["IsNewModel"];
-                if ((!string.IsNullOrEmpty(s)) && (s != "0"))
+                if ((!string.IsNullOrEmpty(IsModel)) && (IsModel != "0"))
                 {
-                    string[] modelid = s.Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] modelid = IsModel.Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     if (modelid.Length > 0)
                     {
                         for (int x = 0; x < modelid.Length; x++)

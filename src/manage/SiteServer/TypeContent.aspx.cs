@@ -88,9 +88,9 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
         dt.Columns.Add(new DataColumn("MainID", typeof(string)));
         dt.Columns.Add(new DataColumn("Name", typeof(string)));
 
-        System.Xml.XmlDocument bSet = new System.Xml.XmlDocument();
-        bSet.LoadXml(str);
-        System.Xml.XmlNode root = bSet.SelectSingleNode("//xml");
+        System.Xml.XmlDocument xd = new System.Xml.XmlDocument();
+        xd.LoadXml(str);
+        System.Xml.XmlNode root = xd.SelectSingleNode("//xml");
 
         if (root.HasChildNodes)
         {
@@ -104,8 +104,8 @@ public partial class manage_SiteServer_TypeContent : System.Web.UI.Page
                 {
                     case "Title":
                         DataRow dr = dt.NewRow();
-                        System.Xml.XmlElement xnl = (System.Xml.XmlElement)node;
-                        dr["MainID"] = xnl.GetAttribute("GID");
+                        System.Xml.XmlElement xe = (System.Xml.XmlElement)node;
+                        dr["MainID"] = xe.GetAttribute("GID");
                         dr["Name"] = node.InnerText;
                         dt.Rows.Add(dr);
                         break;
