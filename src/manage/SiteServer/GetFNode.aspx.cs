@@ -497,7 +497,6 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
             nn.ListTemplateFile = mn.ListTemplateFile;
             nn.NodeDir = mn.NodeDir;
             nn.NodeListType = mn.NodeListType;
-            nn.NodeName = mn.NodeName;
             nn.NodeType = mn.NodeType;
             nn.NodeUrl =string.IsNullOrEmpty(mn.NodeUrl)?nn.NodeUrl: mn.NodeUrl;
             nn.OpenNew = mn.OpenNew;
@@ -532,7 +531,6 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
             nn.ModelInfo = mn.ModelInfo;
             nn.NodeDir = mn.NodeDir;
             nn.NodeListType = mn.NodeListType;
-            nn.NodeName = mn.NodeName;
             nn.NodePic = string.IsNullOrEmpty(mn.NodePic) ? "暂无" : mn.NodePic;
             nn.NodeType = mn.NodeType;
             nn.NodeUrl = string.IsNullOrEmpty(mn.NodeUrl) ? "暂无" : mn.NodeUrl;
