@@ -237,7 +237,7 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                     {
                                         for (int s = 0; s < dd[i].ModelInfo[a].ModelField.Count; s++)
                                         {
-                                            dd[i].ModelInfo[a].ModelField[s].ModelID = bm.GetMaxModelID();
+                                            dd[i].ModelInfo[a].ModelField[s].ModelID = maxmodelid;
                                             M_ModelField field = dd[i].ModelInfo[a].ModelField[s];
                                             if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                             {
@@ -364,7 +364,7 @@ public partial class manage_SiteServer_GetFNode : System.Web.UI.Page {
                                     {
                                         for (int s = 0; s < dd[i].ModelInfo[a].ModelField.Count; s++)
                                         {
-                                            dd[i].ModelInfo[a].ModelField[s].ModelID = bm.GetMaxModelID();
+                                            dd[i].ModelInfo[a].ModelField[s].ModelID = maxmodelid;
                                             M_ModelField field = dd[i].ModelInfo[a].ModelField[s];
                                             if (bf.IsExists(dd[i].ModelInfo[a].ModelField[s].ModelID, dd[i].ModelInfo[a].ModelField[s].FieldName))
                                             {
