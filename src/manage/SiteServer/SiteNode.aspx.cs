@@ -85,10 +85,6 @@ public partial class manage_SiteServer_SiteNode : System.Web.UI.Page
                     case "NodeName":
                         NodeName = xx.InnerText;
                         break;
-                    case "Depth":
-                        break;
-                    case "ParentID":
-                        break;
                     case "ContentModel":
                         if (xx.InnerText == "false")
                             disabled="disabled=\"disabled\"  ";
